@@ -1,0 +1,28 @@
+#!/usr/bin/env bash
+# Builds everything and runs all the tests under Mono; the last line is "N passed, N failed".
+set -u
+cd "$(dirname "$0")/.."
+dotnet build WebM.slnx -nologo -v q || exit 1
+export MONO_IOMAP=all
+up=stubs/internet/up.sh
+if [ -x "$up" ] || [ -f "$up" ]; then
+    bash "$up" || exit 1
+    trap 'bash stubs/internet/down.sh' EXIT
+fi
+cd tests/WebM.Tests/bin/Debug
+results=$(mktemp)
+if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then run="xvfb-run -a"; else run=""; fi
+$run mono xunit.console.exe WebM.Tests.dll -noappdomain -noshadow -xml "$results" "$@"
+code=$?
+python3 - "$results" "$code" <<'PY'
+import sys, xml.etree.ElementTree as ET
+try:
+    a = ET.parse(sys.argv[1]).getroot().find("assembly")
+    total, failed, skipped, errors = (int(a.get(k, 0)) for k in ("total", "failed", "skipped", "errors"))
+except Exception:
+    total = failed = skipped = errors = 0
+    failed = 1 if sys.argv[2] != "0" else 0
+print(f"{total - failed - skipped} passed, {failed + errors} failed" + (f", {skipped} skipped" if skipped else ""))
+PY
+rm -f "$results"
+exit $code

@@ -4,11 +4,10 @@ set -u
 cd "$(dirname "$0")/.."
 dotnet build WebM.slnx -nologo -v q || exit 1
 export MONO_IOMAP=all
-up=stubs/internet/up.sh
-if [ -x "$up" ] || [ -f "$up" ]; then
-    bash "$up" || exit 1
-    trap 'bash stubs/internet/down.sh' EXIT
-fi
+# The "internet" stand-in (proxy and FTP server) plays the remote services for the tests.
+internet="$(pwd)/stubs/internet"
+sh "$internet/up.sh" || exit 1
+trap 'sh "$internet/down.sh" >/dev/null' EXIT
 cd tests/WebM.Tests/bin/Debug
 results=$(mktemp)
 if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then run="xvfb-run -a"; else run=""; fi

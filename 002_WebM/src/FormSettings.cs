@@ -1527,7 +1527,7 @@ namespace WebM
         private void setRefreshInfoFromControls(Settings.refresh refresh, CheckBox chb, TextBox tb, ComboBox cob)
         {
             // A null control counts as satisfied. An unchecked box, empty unit or empty number
-            // switches the refresh off with the unit nothing and rate 0.
+            // switches the refresh off with the unit none and rate 0.
             if ((chb == null || chb.Checked) && (cob == null || cob.Text != "") && (tb == null || tb.Text.Length != 0))
             {
                 refresh.refreshRate = Convert.ToInt32(tb.Text);
@@ -1535,7 +1535,7 @@ namespace WebM
             }
             else
             {
-                refresh.refreshEvery = Settings.refresh.RefreshEvery.nothing;
+                refresh.refreshEvery = Settings.refresh.RefreshEvery.none;
                 refresh.refreshRate = 0;
             }
             // Re-arms the timer after both fields are written, so it uses the new rate and unit.

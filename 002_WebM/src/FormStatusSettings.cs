@@ -410,9 +410,9 @@ namespace WebM
             // days. An unrecognised unit gives 0, which clears the box and rejects every key.
             switch (Settings.refresh.getRefreshEveryItem(comboBoxRefreshEvery.Text))
             {
-                case (Settings.refresh.RefreshEvery.Minute): maxValue = 60; break;
-                case (Settings.refresh.RefreshEvery.Hour): maxValue = 24; break;
-                case (Settings.refresh.RefreshEvery.Day): maxValue = 7; break;
+                case (Settings.refresh.RefreshEvery.minutes): maxValue = 60; break;
+                case (Settings.refresh.RefreshEvery.hours): maxValue = 24; break;
+                case (Settings.refresh.RefreshEvery.days): maxValue = 7; break;
                 default: maxValue = 0; break;
             }
             // With no valid unit there is no valid count, so any existing text is removed.
@@ -481,9 +481,9 @@ namespace WebM
                 int maxValue = 0;
                 switch (selectedSiteRefresh.refreshEvery)
                 {
-                    case (Settings.refresh.RefreshEvery.Minute): maxValue = 60; break;
-                    case (Settings.refresh.RefreshEvery.Hour): maxValue = 24; break;
-                    case (Settings.refresh.RefreshEvery.Day): maxValue = 7; break;
+                    case (Settings.refresh.RefreshEvery.minutes): maxValue = 60; break;
+                    case (Settings.refresh.RefreshEvery.hours): maxValue = 24; break;
+                    case (Settings.refresh.RefreshEvery.days): maxValue = 7; break;
                     default: maxValue = 0; break;
                 }
                 // The empty check keeps Convert.ToInt32 from throwing on an empty box.

@@ -10,7 +10,6 @@ using System.Web;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using ExtendedDotNET.Controls;
 using GlacialComponents.Controls.GlacialListView;
 using Google.GData.Client;
 using Google.GData.WebmasterTools;
@@ -191,19 +190,19 @@ namespace WebM
         {
             switch (status)
             {
-                case SiteMonitor.Status.normal:
+                case SiteMonitor.Status.Good:
                     item.ForeColor = Color.Green;
                     break;
-                case SiteMonitor.Status.notSlow:
+                case SiteMonitor.Status.BadContent:
                     item.ForeColor = Color.Goldenrod;
                     break;
-                case SiteMonitor.Status.bad:
+                case SiteMonitor.Status.Error:
                     item.ForeColor = Color.Red;
                     break;
-                case SiteMonitor.Status.undefined:
+                case SiteMonitor.Status.Varies:
                     item.ForeColor = Color.Purple;
                     break;
-                case SiteMonitor.Status.slow:
+                case SiteMonitor.Status.Timeout:
                     item.ForeColor = Color.Orange;
                     break;
                 default:
@@ -229,7 +228,7 @@ namespace WebM
                     item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnStatus")].Text = SiteMonitor.getStatusText(site.site_monitor.status);
                     // A zero response time, or any time measured for a bad status, is shown as an
                     // empty cell rather than a number.
-                    if (site.site_monitor.responseTime != 0 && site.site_monitor.status != SiteMonitor.Status.bad)
+                    if (site.site_monitor.responseTime != 0 && site.site_monitor.status != SiteMonitor.Status.Error)
                         item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnResponseTime")].Text = site.site_monitor.responseTime.ToString();
                     else
                         item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnResponseTime")].Text = "";
@@ -247,7 +246,7 @@ namespace WebM
                     setImageForUserSites_StateSubItem(site);
                     // An alert is keyed by "Bad Status " plus the site title, so a site already in
                     // the alert list is not added or announced again until that alert is erased.
-                    if (setAlert && site.site_monitor.status == SiteMonitor.Status.bad && alert["Bad Status " + site.siteTitle] == null)
+                    if (setAlert && site.site_monitor.status == SiteMonitor.Status.Error && alert["Bad Status " + site.siteTitle] == null)
                     {
                         // The site title passed here ends up as the menu item's Tag, which
                         // goToSite opens in the browser.
@@ -288,7 +287,7 @@ namespace WebM
                     colorItemByStatus(item, site.site_monitor.status);
                     item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnStatusAt")].Text = site.site_monitor.statusAt;
                     item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnStatus")].Text = SiteMonitor.getStatusText(site.site_monitor.status);
-                    if (site.site_monitor.responseTime != 0 && site.site_monitor.status != SiteMonitor.Status.bad)
+                    if (site.site_monitor.responseTime != 0 && site.site_monitor.status != SiteMonitor.Status.Error)
                         item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnResponseTime")].Text = site.site_monitor.responseTime.ToString();
 
                     item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Checked = site.site_monitor.useRefresh;
@@ -332,7 +331,7 @@ namespace WebM
                 try
                 {
                     if (userSites[(String)item.Tag] == null)
-                        glvSites.Items.Remove(item);
+                        glvSiteMonitoring.Items.Remove(item);
                 }
                 catch { }
             }

@@ -5,7 +5,6 @@ using GlacialComponents.Controls.GlacialListView;
 using System.Drawing;
 using System.Net;
 using System.Drawing.Printing;
-using WebM.classes;
 using System.Threading;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -190,6 +189,20 @@ namespace WebM
                 }
                 rtbSiteMonitoringRespText.ScrollToCaret();
             }
+        }
+
+        private void toolStripButtonClear_Click(object sender, EventArgs e)
+        {
+            rtbSiteMonitoringRespText.Clear();
+        }
+
+        /// <summary>
+        /// Copies the whole response log as text; an empty log leaves the clipboard as it is.
+        /// </summary>
+        private void toolStripButtonCopy_Click(object sender, EventArgs e)
+        {
+            if (rtbSiteMonitoringRespText.TextLength > 0)
+                Clipboard.SetText(rtbSiteMonitoringRespText.Text);
         }
 
         /// <summary>
@@ -396,21 +409,22 @@ namespace WebM
                     {
                         // A status or lookup that fails leaves the fore colour unchanged, but the
                         // sub items are still reset below.
+                        // The colour per status is the one colorItemByStatus gives.
                         switch (userSites[glvi.Tag.ToString()].site_monitor.status)
                         {
-                            case SiteMonitor.Status.responds:
+                            case SiteMonitor.Status.Good:
                                 glvi.ForeColor = Color.Green;
                                 break;
-                            case SiteMonitor.Status.aMressourceFound:
+                            case SiteMonitor.Status.BadContent:
                                 glvi.ForeColor = Color.Goldenrod;
                                 break;
-                            case SiteMonitor.Status.doesNotRespond:
+                            case SiteMonitor.Status.Error:
                                 glvi.ForeColor = Color.Red;
                                 break;
-                            case SiteMonitor.Status.timedOut:
+                            case SiteMonitor.Status.Varies:
                                 glvi.ForeColor = Color.Purple;
                                 break;
-                            case SiteMonitor.Status.redirected:
+                            case SiteMonitor.Status.Timeout:
                                 glvi.ForeColor = Color.Orange;
                                 break;
                             default:

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using GlacialComponents.Controls;
 using Google.GData.WebmasterTools;
 
 namespace WebM

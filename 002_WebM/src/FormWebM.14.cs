@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Google.GData.WebmasterTools;
 using GlacialComponents.Controls.GLVCommon;
 using GlacialComponents.Controls.GlacialListView;
-using ExtendedDotNET.Controls;
 
 namespace WebM
 {

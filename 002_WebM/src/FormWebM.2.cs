@@ -549,19 +549,19 @@ namespace WebM
 
                     switch (site.site_monitor.status)
                     {
-                        case SiteMonitor.Status.SiteReachable:
+                        case SiteMonitor.Status.Good:
                             item.SubItems[statusIndex].Image = glvSites.ImageList.Images["statusGreen"];
                             break;
-                        case SiteMonitor.Status.SiteTimeout:
+                        case SiteMonitor.Status.Timeout:
                             item.SubItems[statusIndex].Image = glvSites.ImageList.Images["statusOrange"];
                             break;
-                        case SiteMonitor.Status.SiteUnreachable:
+                        case SiteMonitor.Status.Error:
                             item.SubItems[statusIndex].Image = glvSites.ImageList.Images["statusRed"];
                             break;
-                        case SiteMonitor.Status.NoNameResolution:
+                        case SiteMonitor.Status.Varies:
                             item.SubItems[statusIndex].Image = glvSites.ImageList.Images["statusPurple"];
                             break;
-                        case SiteMonitor.Status.BadUri:
+                        case SiteMonitor.Status.BadContent:
                             item.SubItems[statusIndex].Image = glvSites.ImageList.Images["statusYellow"];
                             break;
                         default:

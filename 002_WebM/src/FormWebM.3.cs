@@ -13,8 +13,6 @@ using System.Xml;
 using Google.GData.Client;
 using Google.GData.WebmasterTools;
 
-using ExtendedDotNET;
-using GlacialComponents.Controls;
 using GlacialComponents.Controls.GlacialListView;
 
 using WebM.Properties;
@@ -576,27 +574,27 @@ namespace WebM
                 case FormWebM.showSites.notVerified:
                     return !site.isVerified;
                 case FormWebM.showSites.good:
-                    if (site.site_monitor.status == SiteMonitor.Status.good)
+                    if (site.site_monitor.status == SiteMonitor.Status.Good)
                         return true;
                     return false;
                 case FormWebM.showSites.error:
-                    if (site.site_monitor.status == SiteMonitor.Status.error)
+                    if (site.site_monitor.status == SiteMonitor.Status.Error)
                         return true;
                     return false;
                 case FormWebM.showSites.timeout:
-                    if (site.site_monitor.status == SiteMonitor.Status.timeout)
+                    if (site.site_monitor.status == SiteMonitor.Status.Timeout)
                         return true;
                     return false;
                 case FormWebM.showSites.badContent:
-                    if (site.site_monitor.status == SiteMonitor.Status.badContent)
+                    if (site.site_monitor.status == SiteMonitor.Status.BadContent)
                         return true;
                     return false;
                 case FormWebM.showSites.varies:
-                    if (site.site_monitor.status == SiteMonitor.Status.varies)
+                    if (site.site_monitor.status == SiteMonitor.Status.Varies)
                         return true;
                     return false;
                 case FormWebM.showSites.notTested:
-                    if (site.site_monitor.status == SiteMonitor.Status.notTested)
+                    if (site.site_monitor.status == SiteMonitor.Status.NotTested)
                         return true;
                     return false;
                 case FormWebM.showSites.useStatusRefresh:

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ExtendedDotNET.Controls.Progress;
+using ProgressBar = ExtendedDotNET.Controls.Progress.ProgressBar;
 using GlacialComponents.Controls.GlacialListView;
 
 namespace WebM
@@ -54,7 +55,7 @@ namespace WebM
             glvKeywords.Enabled = false;
         }
         /// <summary>
-        /// Only entries of type word are listed. The third column is the significance relative to
+        /// Only Internal entries are listed. The third column is the significance relative to
         /// the site's highest occurrence count, and the raw count goes into Tag for the tooltip.
         /// </summary>
         private void setupKeywordsTab()
@@ -65,7 +66,7 @@ namespace WebM
             {
                 glvKeywords.Enabled = true;
                 foreach (KeywordsClass.KeywordStruct keyword in userSites[currentSiteIndex].site_keywords.keywords)
-                    if (keyword.type == KeywordsClass.KeywordStruct.KeywordTypes.word)
+                    if (keyword.type == KeywordsClass.KeywordStruct.KeywordTypes.Internal)
                     {
                         GLVItem item = new GLVItem(new string[] { keyword.word, keyword.variants, keyword.getSignificance(userSites[currentSiteIndex].site_keywords.maxOccurrence) });
                         item.Tag = keyword.occurrence;

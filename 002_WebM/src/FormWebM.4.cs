@@ -4,19 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using GlacialComponents.Controls;
-using GlacialComponents.Controls.GlacialTreeList;
-using GlacialComponents.Controls.GlacialTreeList.UIElements;
-using GlacialComponents.Controls.GlacialTreeList.DataElements;
-using GlacialComponents.Controls.GlacialFTPTreeList;
-using GlacialComponents.Controls.GlacialFTPTreeList.UIElements;
-using GlacialComponents.Controls.GlacialFTPTreeList.DataElements;
-using GlacialComponents.Controls.GlacialCopyItemList;
-using GlacialComponents.Controls.GlacialCopyItemList.DataElements;
-
-using FTP;
-using GData = Google.GData;
-
 namespace WebM
 {
     public partial class FormWebM : Form
@@ -405,7 +392,7 @@ namespace WebM
                     {
                         if (this.userSites[currentSiteIndex] != null)
                         {
-                            GlacialComponents.Controls.GlacialListView.GLVItem item = this.getGLVItem(glvSites, this.userSites[currentSiteIndex].siteTitle);
+                            GlacialComponents.Controls.GlacialListView.GLVItem item = getGLVItem(glvSites, this.userSites[currentSiteIndex].siteTitle);
                             if (item != null)
                                 if (e.ProgressPercentage == -1) item.SubItems[this.glvSites.Columns.GetColumnIndex("ColumnSites")].Image = this.imageListWebM16.Images["verified"];
                                 else if (e.ProgressPercentage == -2) item.SubItems[this.glvSites.Columns.GetColumnIndex("ColumnSites")].Image = this.imageListWebM16.Images["notVerified"];
@@ -557,13 +544,13 @@ namespace WebM
                 this.comboBoxMethod.Visible = true;
 
                 this.comboBoxMethod.Items.Clear();
-                // Each flag adds the display name of the other method. The list shows exactly one
+                // Each flag adds the display name of its own method. The list shows exactly one
                 // entry per flag that is true, and SelectedIndex 0 throws when both flags are
                 // false and the list is empty.
                 if (site.canUseMetaTagVerificationMethod)
-                    this.comboBoxMethod.Items.Add(SiteClass.VerificationMethodStruct.html.name);
-                if (site.canUseHtmlVerificationMethod)
                     this.comboBoxMethod.Items.Add(SiteClass.VerificationMethodStruct.metatag.name);
+                if (site.canUseHtmlVerificationMethod)
+                    this.comboBoxMethod.Items.Add(SiteClass.VerificationMethodStruct.html.name);
                 this.comboBoxMethod.SelectedIndex = 0;
             }
         }
@@ -587,9 +574,8 @@ namespace WebM
                     site.site_FTPserver.fileFolderPath = textBoxFolderFile.Text.Trim();
                 }
 
-                // SelectedItem is compared with the display names. Because of the crossed mapping
-                // when the list is filled, which verify routine runs depends on the flag that
-                // added that name.
+                // SelectedItem is compared with the display names, so the verify routine of the
+                // method chosen in the list runs.
                 if (comboBoxMethod.SelectedItem.ToString() == SiteClass.VerificationMethodStruct.html.name)
                     site.verify_html(appSettings, canDo_DemoConditionTest(currentSiteIndex));
                 else if (comboBoxMethod.SelectedItem.ToString() == SiteClass.VerificationMethodStruct.metatag.name)
@@ -599,7 +585,7 @@ namespace WebM
                     // Clearing the flag lets the next "all" run, started by the site selection
                     // below, load the webmaster data now that the site is verified.
                     site.site_initialized = false;
-                    GlacialComponents.Controls.GlacialListView.GLVItem item = this.getGLVItem(this.glvSites, site.siteTitle);
+                    GlacialComponents.Controls.GlacialListView.GLVItem item = getGLVItem(this.glvSites, site.siteTitle);
                     if (item != null)
                     {
                         selectSiteInWebmasterToolsTabControl(item);

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using GlacialComponents.Controls.GlacialListView;
 
-using WebM.WebLibrary;
 
 namespace WebM
 {

@@ -157,10 +157,10 @@ namespace WebM
                         {
                             switch (Settings.refresh.getRefreshEveryItem(comboBoxMaxTime.Text))
                             {
-                                case Settings.refresh.RefreshEvery.second: maxCount = 1000 * maxTime; break;
-                                case Settings.refresh.RefreshEvery.minute: maxCount = 60000 * maxTime; break;
-                                case Settings.refresh.RefreshEvery.hour: maxCount = 3600000 * maxTime; break;
-                                case Settings.refresh.RefreshEvery.day: maxCount = 86400000 * maxTime; break;
+                                case Settings.refresh.RefreshEvery.seconds: maxCount = 1000 * maxTime; break;
+                                case Settings.refresh.RefreshEvery.minutes: maxCount = 60000 * maxTime; break;
+                                case Settings.refresh.RefreshEvery.hours: maxCount = 3600000 * maxTime; break;
+                                case Settings.refresh.RefreshEvery.days: maxCount = 86400000 * maxTime; break;
                                 default: maxCount = 0; break;
                             }
                         }
@@ -374,21 +374,21 @@ namespace WebM
                 variabilaInutila1 = false;
                 switch (Settings.refresh.getRefreshEveryItem(lastRefreshEvery))
                 {
-                    case Settings.refresh.RefreshEvery.day:
+                    case Settings.refresh.RefreshEvery.days:
                         tsslScanTime.Text = "Time Elapsed ";
                         tsslScanTime.Text += lastTimeCount + "days";
                         break;
-                    case Settings.refresh.RefreshEvery.hour:
+                    case Settings.refresh.RefreshEvery.hours:
                         tsslScanTime.Text = "Time Elapsed ";
                         if (lastTimeCount.Length == 1) tsslScanTime.Text += "0";
                         tsslScanTime.Text += lastTimeCount + ":00:00";
                         break;
-                    case Settings.refresh.RefreshEvery.minute:
+                    case Settings.refresh.RefreshEvery.minutes:
                         tsslScanTime.Text = "Time Elapsed 00:";
                         if (lastTimeCount.Length == 1) tsslScanTime.Text += "0";
                         tsslScanTime.Text += lastTimeCount + ":00";
                         break;
-                    case Settings.refresh.RefreshEvery.second:
+                    case Settings.refresh.RefreshEvery.seconds:
                         tsslScanTime.Text = "Time Elapsed 00:00:";
                         if (lastTimeCount.Length == 1) tsslScanTime.Text += "0";
                         tsslScanTime.Text += lastTimeCount;

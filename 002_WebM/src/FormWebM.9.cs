@@ -255,16 +255,16 @@ namespace WebM
 			int timeCount = 0;
 			switch (Settings.refresh.getRefreshEveryItem(comboBoxMaxTime.Text))
 				{
-					case Settings.refresh.RefreshEvery.SECONDS:
+					case Settings.refresh.RefreshEvery.seconds:
 						timeCount = 60;
 						break;
-					case Settings.refresh.RefreshEvery.MINUTES:
+					case Settings.refresh.RefreshEvery.minutes:
 						timeCount = 60;
 						break;
-					case Settings.refresh.RefreshEvery.HOURS:						
+					case Settings.refresh.RefreshEvery.hours:						
 						timeCount = 24;
 						break;
-					case Settings.refresh.RefreshEvery.DAYS:						
+					case Settings.refresh.RefreshEvery.days:						
 						timeCount = 7;
 						break;
 					default:
@@ -336,16 +336,16 @@ namespace WebM
 			int timeCount = 0;
 			switch (re)
 				{
-					case Settings.refresh.RefreshEvery.SECONDS:
+					case Settings.refresh.RefreshEvery.seconds:
 						timeCount = 60;
 						break;
-					case Settings.refresh.RefreshEvery.MINUTES:
+					case Settings.refresh.RefreshEvery.minutes:
 						timeCount = 60;
 						break;
-					case Settings.refresh.RefreshEvery.HOURS:						
+					case Settings.refresh.RefreshEvery.hours:						
 						timeCount = 24;
 						break;
-					case Settings.refresh.RefreshEvery.DAYS:						
+					case Settings.refresh.RefreshEvery.days:						
 						timeCount = 7;
 						break;
 					default:

@@ -8,13 +8,14 @@ using System.Windows.Forms;
 using Google.GData.Client;
 using Google.GData.WebmasterTools;
 using GlacialComponents.Controls.GlacialListView;
-using WebM_Library;
 
 namespace WebM
 {
     public partial class FormWebM : Form
     {
         #region wndProc
+        public delegate IntPtr WndProcDeleg(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
         /// <summary>
         /// Static so the delegate passed to native code stays reachable for the life of the
         /// process. If only native code held the function pointer, the garbage collector could
@@ -92,6 +93,27 @@ namespace WebM
         /// </summary>
         [DllImport("user32.dll", EntryPoint = "RegisterClassEx")]
         private static extern uint RegisterClassEx([In] ref WNDCLASSEX lpwcx);
+
+        /// <summary>
+        /// The Win32 WNDCLASSEX, fields in native order. RegisterClassEx has no CharSet, so the
+        /// strings are marshalled as ANSI.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct WNDCLASSEX
+        {
+            public uint cbSize;
+            public uint style;
+            public WndProcDeleg lpfnWndProc;
+            public int cbClsExtra;
+            public int cbWndExtra;
+            public IntPtr hInstance;
+            public IntPtr hIcon;
+            public IntPtr hCursor;
+            public IntPtr hbrBackground;
+            public string lpszMenuName;
+            public string lpszClassName;
+            public IntPtr hIconSm;
+        }
         #endregion
 
         private Connect connectWindow;
@@ -134,7 +156,9 @@ namespace WebM
         /// Also a System.Timers.Timer, so the same threading rule applies to its handler.
         /// </summary>
         private System.Timers.Timer registerTimer;
+        private System.Timers.Timer searchSiteTimer = new System.Timers.Timer();
 
+        public delegate void redirectDelegate(SiteClass redirectedSite, SiteClass destinationSite, bool newSite);
         private redirectDelegate redirectD;
         /// <summary>
         /// The last values of the scan limits and refresh interval are kept as the text that was
@@ -145,6 +169,7 @@ namespace WebM
         private string lastTimeCount;
         private string lastRefreshEvery;
 
+        public delegate void onRedirect(string newUrl);
         private onRedirect onRedirectScanD;
 
         /// <summary>
@@ -157,6 +182,18 @@ namespace WebM
         private addToGlacialListView addToGLV;
         private writeRTB writeToRTBD;
         private MarkItemDelegate markGLVItemAsSelectedD;
+        public delegate void treeNodeDelegate(object node, string nodeValue, bool good);
+        public delegate void addToGlacialListView(string itemValue, int count, System.Net.HttpWebResponse rs, string error, bool good);
+        public delegate void writeRTB(string text, bool append, System.Drawing.Color backColor, System.Drawing.Color textColor, System.Drawing.Font font);
+        public delegate void MarkItemDelegate();
+        public delegate void blockUnblockDelegate();
+        public delegate void listSitesDelegate(showSites type);
+        public delegate void addMessageDelegate(string message);
+        public delegate void setClockDelegate(double timeMiliSec);
+
+        public enum showSites { all, verified, notVerified, good, error, timeout, badContent, varies, notTested, useStatusRefresh, dontUseStatusRefresh }
+        public enum analyzeType { all, filtered, selected, refresh }
+        public enum siteInitType { all, siteRanking, sitemaps, searchQueries, links, keywords, diagnostics }
 
         private upgrade registerApp;
 
@@ -345,6 +382,7 @@ namespace WebM
         private ToolStripButton toolStripButtonClear;
         private ToolStripButton toolStripButtonCopy;
         private ToolStripLabel toolStripLabelSiteResponseLog;
+        private ToolStrip toolStripSiteResponseLog;
         private SplitContainer splitContainerSiteMonitoring;
         private ToolStrip toolStripSiteMonitoring;
         private GlacialListView glvSiteMonitoring;
@@ -470,7 +508,7 @@ namespace WebM
         /// <summary>
         /// Static, so demo mode applies to the whole process and to every form instance at once.
         /// </summary>
-        public static bool demo;
+        public static bool demo = true;
 
         /// <summary>
         /// Decides whether an action may run for the site at the given index. It does not check

@@ -510,6 +510,19 @@ namespace WebM
 
         private void refreshWatchedKeywordsTimer_Tick(object sender, EventArgs e)
         {
+            if (Thread.CurrentThread == mainThread)
+            {
+                if (!bw_getSites.IsBusy && !bw_InitializeSites.IsBusy && !bw_refreshKeywordWatcher.IsBusy)
+                {
+                    // The worker gets its own copy of the list, so a sites refresh cannot change
+                    // it underfoot.
+                    if (!bw_refreshAllWatchedKeywords.IsBusy)
+                        bw_refreshAllWatchedKeywords.RunWorkerAsync(new List<SiteClass>(userSites.Sites));
+                }
+                else appSettings.refreshWatchedKeywords.delay(1000);
+            }
+            else
+                this.Invoke(new ElapsedEventHandler(refreshWatchedKeywordsTimer_Tick), new object[] { sender, e });
         }
         //SITE MONITORING
         private void setNextSiteMonitoringRefreshClock(double timeMiliSec)
@@ -591,16 +604,49 @@ namespace WebM
             catch { }
         }
 
+        /// <summary>
+        /// Repaints the Keyword Watcher when the site just refreshed is the one shown, unless the
+        /// watcher's own refresh is working on its rows.
+        /// </summary>
         private void bw_refreshAllWatchedKeywords_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            if (currentSiteIndex >= 0 && (object)userSites[currentSiteIndex] == e.UserState && groupBoxKeywordWatcher.Enabled && !bw_refreshKeywordWatcher.IsBusy)
+                paintGLVKeywordWatcher();
         }
 
         private void bw_refreshAllWatchedKeywords_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                LogFile.writeLogFile(e.Error, "Refresh Watched Keywords");
         }
 
+        /// <summary>
+        /// Runs on the worker thread. For each site the demo rule allows, every engine watched for
+        /// each keyword is refreshed as the Keyword Watcher's own refresh does it, the site's
+        /// keywords are saved, and progress 0 carries the site.
+        /// </summary>
         private void bw_refreshAllWatchedKeywords_DoWork(object sender, DoWorkEventArgs e)
         {
+            foreach (SiteClass site in (List<SiteClass>)e.Argument)
+            {
+                if (!canDo_DemoConditionTest(site) || site.site_watchedKeywords.watchedKeywords.Count == 0)
+                    continue;
+                foreach (KeywordsWatcherClass.WKeywordClass wKeyword in site.site_watchedKeywords.watchedKeywords.ToArray())
+                    foreach (KeywordsWatcherClass.searchEngines engine in Enum.GetValues(typeof(KeywordsWatcherClass.searchEngines)))
+                        if (wKeyword.getPosition(engine) != (int)KeywordsWatcherClass.positionValues.erasePositionValue)
+                        {
+                            try
+                            {
+                                wKeyword.refreshPosition(engine, appSettings, site.siteTitle);
+                            }
+                            catch (Exception er)
+                            {
+                                LogFile.writeLogFile(er, "Refresh Watched Keyword " + wKeyword.keyword + " for Site " + site.siteTitle);
+                            }
+                        }
+                site.writeSiteWatchedKeywordsInfo(appSettings);
+                bw_refreshAllWatchedKeywords.ReportProgress(0, site);
+            }
         }
 
         private bool connectUser(bool connect)

@@ -29,7 +29,7 @@ PY
 echo "Stop the stand-in afterwards with: sh stubs/internet/down.sh"
 cd "$APP"
 if [ -z "$DISPLAY" ]; then
-    MONO_IOMAP=all exec xvfb-run -a mono WebM.exe
+    MONO_IOMAP=all exec xvfb-run -a -s "-screen 0 1280x1024x24" mono WebM.exe
 else
     MONO_IOMAP=all exec mono WebM.exe
 fi

@@ -5,13 +5,17 @@ cd "$(dirname "$0")/.."
 dotnet build WebM.slnx -nologo -v q || exit 1
 export MONO_IOMAP=all
 # The "internet" stand-in (proxy and FTP server) plays the remote services for the tests.
+# It starts afresh from its seeded world and accounts, so every run sees the same state.
 internet="$(pwd)/stubs/internet"
+sh "$internet/down.sh" >/dev/null 2>&1
+rm -rf "$internet/state/gwt.json" "$internet/state/world" "$internet/state/searchlog.jsonl"
 sh "$internet/up.sh" || exit 1
 trap 'sh "$internet/down.sh" >/dev/null' EXIT
 cd tests/WebM.Tests/bin/Debug
 results=$(mktemp)
-if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then run="xvfb-run -a"; else run=""; fi
-$run mono xunit.console.exe WebM.Tests.dll -noappdomain -noshadow -xml "$results" "$@"
+run=()
+[ -n "${DISPLAY:-}" ] || run=(xvfb-run -a -s "-screen 0 1280x1024x24")
+"${run[@]}" mono xunit.console.exe WebM.Tests.dll -noappdomain -noshadow -xml "$results" "$@"
 code=$?
 python3 - "$results" "$code" <<'PY'
 import sys, xml.etree.ElementTree as ET

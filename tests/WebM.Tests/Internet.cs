@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Net;
+using Xunit;
+
+namespace WebM.Tests
+{
+    // The "internet" stand-in that tests/run.sh starts (stubs/internet): its proxy, FTP server and accounts.
+    public static class Internet
+    {
+        public static readonly string ProxyPort = Environment.GetEnvironmentVariable("PROXY_PORT") ?? "3128";
+        public static readonly string FtpPort = Environment.GetEnvironmentVariable("FTP_PORT") ?? "2121";
+        public const string User = "webmaster@example.com", Password = "wm-secret-42";
+        public const string FtpUser = "webmaster", FtpPassword = "ftp-secret-42";
+
+        // A Settings that reaches the stand-in through the proxy keys, as Settings.ini's do for the program.
+        public static Settings settings()
+        {
+            ServicePointManager.DefaultConnectionLimit = 1000;
+            Settings s = new Settings();
+            s.useManualProxy = true;
+            s.proxayHost = "127.0.0.1";
+            s.proxyPort = ProxyPort;
+            s.setProxy();
+            return s;
+        }
+
+        // A Settings holding the token of a ClientLogin sign-in, as the Connect window leaves it.
+        public static Settings signedIn()
+        {
+            Settings s = settings();
+            HttpWebRequest rq = requestManager.createHttpWebRequest("https://www.google.com/accounts/ClientLogin?accountType=HOSTED_OR_GOOGLE&Email="
+                + Uri.EscapeDataString(User) + "&Passwd=" + Uri.EscapeDataString(Password) + "&service=sitemaps&source=test-WebM-1.0", s, null);
+            rq.ContentLength = 0;
+            string[] lines = new StreamReader(rq.GetResponse().GetResponseStream()).ReadToEnd().Split('\n');
+            s.setLoginToken(lines[2].Split('=')[1]);
+            s.user = User;
+            s.isLoggedIn = true;
+            return s;
+        }
+    }
+
+    // Tests that share Settings.ini, the site files or the stand-in's account state run one at a time.
+    [CollectionDefinition("Settings.ini", DisableParallelization = true)]
+    public class SharedStateCollection { }
+}

@@ -288,7 +288,7 @@ namespace WebM
             CrawlErrorsClass crawlErrors = new CrawlErrorsClass();
             // Columns: URL, Response Code, News Error, Detected, Category.
             foreach (string[] c in getCSVRowsUsingPage(appSettings, siteTitle, "crawl-errors", "crawl-errors-dl", "", "&type=0", crawlErrorsRQ))
-                crawlErrors.crawlErrors.Add(new CrawlErrorsClass.CrawlErrorsStruct(c[0], c[4] == "" ? c[1] : c[1] + " " + c[4], c[3]));
+                crawlErrors.crawlErrors.Add(new CrawlErrorsClass.CrawlErrorsStruct(c[0], c[1], c[3]));
             return crawlErrors;
         }
 
@@ -846,15 +846,19 @@ namespace WebM
                 HttpWebRequest request = createHttpWebRequest(url, appSettings, null);
                 urlListRQ.set(request);
                 string content;
+                Uri page;
                 using (rs = (HttpWebResponse)request.GetResponse())
+                {
                     content = new StreamReader(rs.GetResponseStream()).ReadToEnd();
+                    page = rs.ResponseUri;
+                }
 
                 List<string> links = new List<string>();
                 List<string> newLinks = new List<string>();
                 foreach (Match match in Regex.Matches(content, "<a\\s[^>]*?href\\s*=\\s*[\"']?([^\"'\\s>]+)", RegexOptions.IgnoreCase))
                 {
                     Uri link;
-                    if (!Uri.TryCreate(rs.ResponseUri, HttpUtility.HtmlDecode(match.Groups[1].Value), out link) || link.Host.ToLower() != rs.ResponseUri.Host.ToLower() || (link.Scheme != Uri.UriSchemeHttp && link.Scheme != Uri.UriSchemeHttps))
+                    if (!Uri.TryCreate(page, HttpUtility.HtmlDecode(match.Groups[1].Value), out link) || link.Host.ToLower() != page.Host.ToLower() || (link.Scheme != Uri.UriSchemeHttp && link.Scheme != Uri.UriSchemeHttps))
                         continue;
                     string address = link.GetLeftPart(UriPartial.Query);
                     if (links.Contains(address))

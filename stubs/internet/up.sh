@@ -8,10 +8,13 @@ PROXY_PORT=${PROXY_PORT:-3128}
 FTP_PORT=${FTP_PORT:-2121}
 PY=/usr/bin/python3
 mkdir -p state/certs state/world
-if [ ! -f state/ca.pem ]; then
+# The CA is named after this folder, so the CAs of several checkouts can stand side by side in Mono's trust store.
+id=$(pwd | md5sum | cut -c1-8)
+if [ ! -f state/ca.pem ] || [ "$(cat state/ca.id 2>/dev/null)" != "$id" ]; then
     openssl req -x509 -newkey rsa:2048 -nodes -sha256 -days 3650 -keyout state/ca.key -out state/ca.pem \
-        -subj "/CN=WebM internet stand-in CA" -addext "basicConstraints=critical,CA:TRUE" \
+        -subj "/CN=WebM internet stand-in CA $id" -addext "basicConstraints=critical,CA:TRUE" \
         -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
+    echo "$id" >state/ca.id
     rm -f state/certs/*.pem
 fi
 [ -f state/leaf.key ] || openssl genrsa -out state/leaf.key 2048 2>/dev/null

@@ -26,7 +26,11 @@ for h in $($PY internet.py hosts); do
         -out "state/certs/$h.pem" 2>/dev/null
 done
 rm -f state/certs/ext.cnf
-cert-sync --quiet --user state/ca.pem >state/cert-sync.log 2>&1
+# cert-sync trusts exactly the list it is given, so every checkout's CA is kept in one shared bundle.
+bundle="$HOME/.config/.mono/webm-stand-in-cas.pem"
+mkdir -p "$(dirname "$bundle")"
+grep -qF "$(sed -n 2p state/ca.pem)" "$bundle" 2>/dev/null || cat state/ca.pem >>"$bundle"
+cert-sync --quiet --user "$bundle" >state/cert-sync.log 2>&1
 
 answers() { $PY -c "import socket,sys; socket.create_connection(('127.0.0.1', int(sys.argv[1])), 1)" "$1" 2>/dev/null; }
 start() { # name port

@@ -600,6 +600,8 @@ namespace WebM
         private void dataGridViewNewSites_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewRow row = dataGridViewNewSites.Rows[e.RowIndex];
+            // Mono raises this while the row is still the new row, whose value reads as null: the check runs once the row is added.
+            if(row.IsNewRow && sender != null) { BeginInvoke(new DataGridViewCellEventHandler(dataGridViewNewSites_CellEndEdit), null, e); return; }
 
             if(dataGridViewNewSites.Columns[e.ColumnIndex].Name == "ColumnTitle")
             {

@@ -185,6 +185,7 @@ namespace WebM
             this.textBoxDays.Name = "textBoxDays";
             this.textBoxDays.Size = new System.Drawing.Size(106, 20);
             this.textBoxDays.TabIndex = 10;
+            this.textBoxDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxNumber_KeyPress);
             // 
             // groupBoxSiteContentVerification
             // 

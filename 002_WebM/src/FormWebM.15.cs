@@ -663,6 +663,9 @@ namespace WebM {
 			this.Text = "WebM";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormWebM_FormClosing);
 			this.Shown += new System.EventHandler(this.FormWebM_Shown);
+			// Mono never raises a DateTimePicker's CloseUp: leaving the picker runs its handler instead.
+			this.dateTimePickerFrom.Leave += new System.EventHandler(this.dateTimePickerFrom_CloseUp);
+			this.dateTimePickerTo.Leave += new System.EventHandler(this.dateTimePickerTo_CloseUp);
 			this.tabControlWebmasterTools.ResumeLayout(false);
 			this.tabPageDashboard.ResumeLayout(false);
 			this.tabPageDashboard.PerformLayout();

@@ -158,9 +158,15 @@ namespace WebM
 
         private void bw_getSites_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Guards against a missing or malformed result, e.g. when DoWork threw, in which case
-            // e.Result is not set. In that case nothing below runs, including unblocking the
-            // menus.
+            // When DoWork threw, the error is shown and the menus are unblocked.
+            if (e.Error != null)
+            {
+                getSitesBWThread = null;
+                addMessage("Get Sites Error: " + e.Error.Message);
+                loadingSiteInfo.Visible = false;
+                unblockForGetSites();
+                return;
+            }
             if (e.Result != null && e.Result.GetType() == typeof(object[]) && ((object[])e.Result).Length == 2)
             {
                 object[] result = (object[])e.Result;
@@ -979,8 +985,8 @@ namespace WebM
         {
             // May be called from worker threads; the text box is only written on its owning
             // thread.
-            if (textBoxMessages.InvokeRequired)
-                textBoxMessages.Invoke(new addMessageDelegate(addMessage), message);
+            if (Thread.CurrentThread != mainThread)
+                Invoke(new addMessageDelegate(addMessage), message);
             else
             {
                 LogFile.writeTextBox(message, textBoxMessages);

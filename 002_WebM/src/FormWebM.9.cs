@@ -388,7 +388,7 @@ namespace WebM
 			dgvSitemapLinks.Enabled			   = false;
 			dgvSitemapLinks.Refresh();
 			wbSitemapLinks.DocumentText		   = "";
-			wbSitemapLinks.Url				   = null;
+			wbSitemapLinks.Navigate("");
 			wbSitemapLinks.Refresh();
 			
 			buttonTableView.Enabled			   = false;

@@ -599,7 +599,7 @@ namespace WebM
                     }
                 }
                 else
-                    this.Invoke(new ElapsedEventHandler(siteMonitoringTimer_Tick), new object[] { sender, e });
+                    this.BeginInvoke(new ElapsedEventHandler(siteMonitoringTimer_Tick), new object[] { sender, e });
             }
             catch { }
         }
@@ -827,7 +827,10 @@ namespace WebM
                     FormMessage messageWindow = new FormMessage(m, appSettings.user, appSettings);
                     messageWindow.Owner=this;
                     if (messageWindow.ShowDialog() == DialogResult.Yes)
-                        userSites.messages.deleteMessage(appSettings, m);
+                    {
+                        if (userSites.messages.deleteMessage(appSettings, m))
+                            userMessagesToolStripMenuItem.DropDownItems.Remove(send);
+                    }
                     else if (!m.read)
                     {
                         userSites.messages.readMessage(m);

@@ -423,7 +423,6 @@ namespace WebM
             {
                 message.message.Read = true;
                 Messages entry = messagesRequest.Update(message.message);
-                message.message = entry;
                 message.read = entry.Read;
             }
             catch (Exception ex)

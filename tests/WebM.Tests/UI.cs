@@ -36,24 +36,5 @@ namespace WebM.Tests
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
         }
-
-        // Closes the next modal window (a dialog or a MessageBox) that opens, from a timer on the message loop;
-        // returns the timer so a test can stop it.
-        public static Timer closeNextModal(DialogResult result)
-        {
-            Timer t = new Timer();
-            t.Interval = 200;
-            t.Tick += delegate
-            {
-                Form f = Form.ActiveForm;
-                if (f != null && f.Modal)
-                {
-                    t.Stop();
-                    f.DialogResult = result;
-                }
-            };
-            t.Start();
-            return t;
-        }
     }
 }

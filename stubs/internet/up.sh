@@ -8,9 +8,10 @@ PROXY_PORT=${PROXY_PORT:-3128}
 FTP_PORT=${FTP_PORT:-2121}
 PY=/usr/bin/python3
 mkdir -p state/certs state/world
-# The CA is named after this folder, so the CAs of several checkouts can stand side by side in Mono's trust store.
-id=$(pwd | md5sum | cut -c1-8)
-if [ ! -f state/ca.pem ] || [ "$(cat state/ca.id 2>/dev/null)" != "$id" ]; then
+# Each CA gets a name of its own, so the CAs of several checkouts (or of a folder made anew) stand side by side in
+# Mono's trust store, which keeps one certificate per name.
+if [ ! -f state/ca.pem ] || [ ! -f state/ca.id ]; then
+    id=$(openssl rand -hex 8)
     openssl req -x509 -newkey rsa:2048 -nodes -sha256 -days 3650 -keyout state/ca.key -out state/ca.pem \
         -subj "/CN=WebM internet stand-in CA $id" -addext "basicConstraints=critical,CA:TRUE" \
         -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null

@@ -38,6 +38,19 @@ namespace WebM.Tests
             s.isLoggedIn = true;
             return s;
         }
+
+        // Removes a file a test put on the stand-in's FTP server (a missing one is no error).
+        public static void ftpDelete(string path)
+        {
+            try
+            {
+                FtpWebRequest rq = (FtpWebRequest)WebRequest.Create("ftp://127.0.0.1:" + FtpPort + path);
+                rq.Method = WebRequestMethods.Ftp.DeleteFile;
+                rq.Credentials = new NetworkCredential(FtpUser, FtpPassword);
+                rq.GetResponse().Close();
+            }
+            catch (WebException) { }
+        }
     }
 
     // Tests that share Settings.ini, the site files or the stand-in's account state run one at a time.

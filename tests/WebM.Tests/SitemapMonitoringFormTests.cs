@@ -71,14 +71,8 @@ namespace WebM.Tests
 
         T F<T>(string name) { return UI.field<T>(form, name); }
         GlacialListView glv(string name) { return F<GlacialListView>(name); }
-        void call(string handler) { invoke(form, handler, form, EventArgs.Empty); }
+        void call(string handler) { UI.call(form, handler, form, EventArgs.Empty); }
 
-        // UI.call, keeping the handler's own stack trace when it throws.
-        static void invoke(object target, string method, params object[] args)
-        {
-            try { target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-        }
         bool idle(string worker) { return !F<System.ComponentModel.BackgroundWorker>(worker).IsBusy; }
         SiteClass site { get { return form.userSites[Org]; } }
         string messages { get { return F<TextBox>("textBoxMessages").Text; } }
@@ -122,13 +116,6 @@ namespace WebM.Tests
         // The site's folder as the stand-in serves it (its FTP root holds one folder per site).
         static string world(string path) { return Path.Combine(Application.StartupPath, "../../../../stubs/internet/state/world/www.example.org", path); }
 
-        static void deleteUploaded(string name)
-        {
-            FtpWebRequest rq = (FtpWebRequest)WebRequest.Create("ftp://127.0.0.1:" + Internet.FtpPort + "/www.example.org/" + name);
-            rq.Method = WebRequestMethods.Ftp.DeleteFile;
-            rq.Credentials = new NetworkCredential(Internet.FtpUser, Internet.FtpPassword);
-            rq.GetResponse().Close();
-        }
         SiteClass saved() { return new SiteClass(site.siteTitle, site.etag, site.isVerified, site.site_htmlVMS, site.site_metatagVMS, app); }
         string get(string url)
         {
@@ -212,7 +199,7 @@ namespace WebM.Tests
                 GLVItem row = FormWebM.getGLVItem(glv("glvSitemaps"), "ColumnSitemap", Org + "uploaded-sitemap.xml");
                 Assert.Equal("2", row.SubItems[glv("glvSitemaps").Columns.GetColumnIndex("ColumnSubmitted")].Text);
             }
-            finally { site.deleteSitemap(app, Org + "uploaded-sitemap.xml"); deleteUploaded("uploaded-sitemap.xml"); File.Delete(local); }
+            finally { site.deleteSitemap(app, Org + "uploaded-sitemap.xml"); Internet.ftpDelete("/www.example.org/uploaded-sitemap.xml"); File.Delete(local); }
         }
 
         // Waits for the sitemaps worker's message and its completion (which repaints the list).
@@ -348,7 +335,7 @@ namespace WebM.Tests
                 GLVItem row = FormWebM.getGLVItem(glv("glvSitemaps"), "ColumnSitemap", map);
                 Assert.Equal("2", row.SubItems[glv("glvSitemaps").Columns.GetColumnIndex("ColumnSubmitted")].Text);
             }
-            finally { site.deleteSitemap(app, map); deleteUploaded("generated-sitemap.xml"); deleteUploaded("submitted-sitemap.xml"); }
+            finally { site.deleteSitemap(app, map); Internet.ftpDelete("/www.example.org/generated-sitemap.xml"); Internet.ftpDelete("/www.example.org/submitted-sitemap.xml"); }
         }
 
         void openMonitoring()

@@ -23,12 +23,12 @@ namespace WebM.Tests
             return true;
         }
 
-        // Calls a private method (a handler, as the control wired to it would).
+        // Calls a private method (a handler, as the control wired to it would), keeping the handler's own stack trace.
         public static object call(object target, string method, params object[] args)
         {
             MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             try { return m.Invoke(target, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
         // Reads a private field (a control or a worker of the form).

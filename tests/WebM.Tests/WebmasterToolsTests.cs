@@ -38,18 +38,6 @@ namespace WebM.Tests
             return server;
         }
 
-        static void ftpDelete(string path)
-        {
-            try
-            {
-                FtpWebRequest rq = (FtpWebRequest)WebRequest.Create("ftp://127.0.0.1:" + Internet.FtpPort + path);
-                rq.Method = WebRequestMethods.Ftp.DeleteFile;
-                rq.Credentials = new NetworkCredential(Internet.FtpUser, Internet.FtpPassword);
-                rq.GetResponse().Close();
-            }
-            catch (WebException) { }
-        }
-
         [Fact]
         public void ListingSitesKeepsKnownSitesDropsGoneOnesAndReadsVerification()
         {
@@ -123,7 +111,7 @@ namespace WebM.Tests
             finally
             {
                 new SitesManager().deleteSite(s, Net);
-                ftpDelete("/www.example.net/" + site.site_htmlVMS.value);
+                Internet.ftpDelete("/www.example.net/" + site.site_htmlVMS.value);
             }
         }
 
@@ -181,7 +169,7 @@ namespace WebM.Tests
             finally
             {
                 site.deleteSitemap(s, url);
-                ftpDelete("/www.example.org/wm-test-sitemap.xml");
+                Internet.ftpDelete("/www.example.org/wm-test-sitemap.xml");
             }
         }
 

@@ -328,9 +328,7 @@ namespace WebM
                     // Records the depth this result was searched to, so a 0 position can be read
                     // as "not in the first N".
                     maxGoogleSearched = appSettings.maxWatchedKeywordPosition;
-                    // hh is a 12-hour clock with no AM/PM marker, so morning and evening times
-                    // look the same. The same applies to every engine below.
-                    GoogleDate = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss");
+                    GoogleDate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                 }
             }
             /// <summary>
@@ -351,7 +349,7 @@ namespace WebM
                 {
                     YahooPosition = result;
                     maxYahooSearched = appSettings.maxWatchedKeywordPosition;
-                    YahooDate = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss");
+                    YahooDate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                 }
             }
             public void eraseYahooPosition()
@@ -368,7 +366,7 @@ namespace WebM
                 {
                     BingPosition = result;
                     maxBingSearched = appSettings.maxWatchedKeywordPosition;
-                    BingDate = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss");
+                    BingDate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                 }
             }
             public void eraseBingPosition()
@@ -385,7 +383,7 @@ namespace WebM
                 {
                     AOLPosition = result;
                     maxAOLSearched = appSettings.maxWatchedKeywordPosition;
-                    AOLDate = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss");
+                    AOLDate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                 }
             }
             public void eraseAOLPosition()
@@ -402,7 +400,7 @@ namespace WebM
                 {
                     AskPosition = result;
                     maxAskSearched = appSettings.maxWatchedKeywordPosition;
-                    AskDate = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss");
+                    AskDate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                 }
             }
             public void eraseAskPosition()
@@ -685,6 +683,7 @@ namespace WebM
                 {
                     switch (this.refresh.refreshEvery)
                     {
+                        case Settings.refresh.RefreshEvery.seconds: this.timeLeftTillRefresh = 1000 * this.refresh.refreshRate; break;
                         case Settings.refresh.RefreshEvery.minutes: this.timeLeftTillRefresh = 60000 * this.refresh.refreshRate; break;
                         case Settings.refresh.RefreshEvery.hours: this.timeLeftTillRefresh = 3600000 * this.refresh.refreshRate; break;
                         // Widened to double before storing; e.g. refreshRate 5 with minutes gives
@@ -709,7 +708,7 @@ namespace WebM
         {
             List<historyItem> newHistory = new List<historyItem>();
             foreach (historyItem item in this.history)
-                if (eraseHistoryOlder==0 || DateTime.ParseExact(item.statusAt, "dd.MM.yyyy hh:mm", new System.Globalization.CultureInfo("en-GB")).AddDays(eraseHistoryOlder) >= DateTime.Now)
+                if (eraseHistoryOlder==0 || DateTime.ParseExact(item.statusAt, "dd.MM.yyyy HH:mm", new System.Globalization.CultureInfo("en-GB")).AddDays(eraseHistoryOlder) >= DateTime.Now)
                     newHistory.Add(item);
             history = newHistory;
         }

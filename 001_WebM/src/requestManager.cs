@@ -748,7 +748,7 @@ namespace WebM
             monitor.status = status;
             monitor.responseTime = responses > 0 ? responseTime / responses : 0;
             // SiteMonitor.doEraseHistoryOlder parses exactly this format.
-            monitor.statusAt = DateTime.Now.ToString("dd.MM.yyyy hh:mm", new System.Globalization.CultureInfo("en-GB"));
+            monitor.statusAt = DateTime.Now.ToString("dd.MM.yyyy HH:mm", new System.Globalization.CultureInfo("en-GB"));
             if (monitor.keepHistory)
             {
                 SiteMonitor.historyItem item = new SiteMonitor.historyItem();

@@ -605,7 +605,8 @@ namespace WebM
 
             if(dataGridViewNewSites.Columns[e.ColumnIndex].Name == "ColumnTitle")
             {
-                if(row.Cells[e.ColumnIndex].Value != null)
+                // An emptied cell holds "" under Mono (null elsewhere): a blank title is no title.
+                if(row.Cells[e.ColumnIndex].Value != null && row.Cells[e.ColumnIndex].Value.ToString().Trim() != "")
                 {
                     // Other rows with the same title, collected before the current row's state
                     // changes.

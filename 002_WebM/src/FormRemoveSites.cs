@@ -374,7 +374,8 @@ namespace WebM
             }
 
             // Removes by index 0 until the selection is empty, because removing an item changes
-            // SelectedItems.
+            // SelectedItems. Every removed row was ticked, so the ticked count drops by as many.
+            countSitesToRemove -= glvRemoveSites.SelectedItems.Count;
             while (glvRemoveSites.SelectedItems.Count > 0)
                 glvRemoveSites.Items.Remove(glvRemoveSites.SelectedItems[0]);
 
@@ -483,6 +484,7 @@ namespace WebM
             // The list is rebuilt from sitesList each time the form is shown. sitesRemoved is
             // reset so it holds only this session's removals.
             glvRemoveSites.Items.Clear();
+            countSitesToRemove = 0;
             foreach (SiteClass site in this.sitesList)
                 glvRemoveSites.Items.Add(createGLVSiteItem(site, glvRemoveSites.ImageList.Images["verified"], glvRemoveSites.ImageList.Images["notVerified"]));
 

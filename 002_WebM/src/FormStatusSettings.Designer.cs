@@ -378,7 +378,7 @@ namespace WebM
             this.comboBoxRefreshEvery.Name = "comboBoxRefreshEvery";
             this.comboBoxRefreshEvery.Size = new System.Drawing.Size(98, 21);
             this.comboBoxRefreshEvery.TabIndex = 8;
-            this.comboBoxRefreshEvery.TabIndexChanged += new System.EventHandler(this.comboBoxRefreshEvery_TabIndexChanged);
+            this.comboBoxRefreshEvery.SelectedIndexChanged += new System.EventHandler(this.comboBoxRefreshEvery_TabIndexChanged);
             // 
             // textBoxRefreshEvery
             // 

@@ -386,9 +386,8 @@ namespace WebM
                 // does not fire a second write.
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Checked = true;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Tag = true;
-                // These bulk actions change the in-memory setting only; nothing here writes
-                // monitoring info to the settings.
                 userSites[item.Tag.ToString()].site_monitor.useRefresh = true;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }
@@ -400,6 +399,7 @@ namespace WebM
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Checked = true;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Tag = true;
                 userSites[item.Tag.ToString()].site_monitor.useRefresh = true;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }
@@ -411,6 +411,7 @@ namespace WebM
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Checked = false;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Tag = false;
                 userSites[item.Tag.ToString()].site_monitor.useRefresh = false;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }
@@ -422,6 +423,7 @@ namespace WebM
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Checked = false;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnUseRefresh")].Tag = false;
                 userSites[item.Tag.ToString()].site_monitor.useRefresh = false;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }
@@ -433,6 +435,7 @@ namespace WebM
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Checked = true;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Tag = true;
                 userSites[item.Tag.ToString()].site_monitor.keepHistory = true;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }
@@ -444,6 +447,7 @@ namespace WebM
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Checked = true;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Tag = true;
                 userSites[item.Tag.ToString()].site_monitor.keepHistory = true;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }
@@ -455,6 +459,7 @@ namespace WebM
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Checked = false;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Tag = false;
                 userSites[item.Tag.ToString()].site_monitor.keepHistory = false;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }
@@ -466,6 +471,7 @@ namespace WebM
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Checked = false;
                 item.SubItems[glvSiteMonitoring.Columns.GetColumnIndex("ColumnKeepHistory")].Tag = false;
                 userSites[item.Tag.ToString()].site_monitor.keepHistory = false;
+                userSites[item.Tag.ToString()].writeSiteMonitoringInfo(appSettings);
             }
             glvSiteMonitoring.Refresh();
         }

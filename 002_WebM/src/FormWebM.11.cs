@@ -218,7 +218,7 @@ namespace WebM
                 // written.
                 if (rs != null)
                 {
-                    string s = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss") + " Response Code: " + rs.StatusCode + Environment.NewLine;
+                    string s = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") + " Response Code: " + rs.StatusCode + Environment.NewLine;
                     // This is called from the worker thread, so the write is marshalled to the UI
                     // thread through Invoke.
                     rtbSiteMonitoringRespText.Invoke(writeToRTBD, new object[] { s, true,
@@ -226,7 +226,7 @@ namespace WebM
                 }
                 else if (ex != null)
                 {
-                    string s = DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss") + " Exception Message: " + ex.Message + Environment.NewLine;
+                    string s = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") + " Exception Message: " + ex.Message + Environment.NewLine;
                     rtbSiteMonitoringRespText.Invoke(writeToRTBD, new object[] { s, true,
                         Color.Linen, Color.Red, rtbSiteMonitoringRespText.Font });
                 }

@@ -756,10 +756,8 @@ namespace WebM
 		}
 
 		/// <summary>
-		/// Existing entities are decoded first so that a URL already containing "&amp;amp;" is not
-		/// escaped twice, then all five XML special characters are escaped again. "&amp;" must be
-		/// the first replacement in the second pass, or the ampersands of the new entities would be
-		/// escaped too.
+		/// Existing entities are decoded so that a URL already containing "&amp;amp;" is not
+		/// escaped twice; XmlWriter escapes the five XML special characters when it writes the value.
 		/// </summary>
 		private string entityEscapeUrl(string URL)
 		{
@@ -770,13 +768,6 @@ namespace WebM
 			URL = URL.Replace("&quot;", "\"");
 			URL = URL.Replace("&gt;", ">");
 			URL = URL.Replace("&lt;", "<");
-			
-			// now escape all escapeable characters
-			URL = URL.Replace("&", "&amp;");
-			URL = URL.Replace("'", "&apos;");
-			URL = URL.Replace("\"", "&quot;");
-			URL = URL.Replace(">", "&gt;");
-			URL = URL.Replace("<", "&lt;");
 			return URL;
 		}
 		

@@ -578,6 +578,8 @@ def webmaster_tools(req):
         if not src:
             raise Fail(400, 'No site URL in entry')
         title = norm_site(html.unescape(src.group(1)))
+        if not hostof(title):
+            raise Fail(400, 'Invalid site URL: ' + title)
         if title in acc['sites']:
             raise Fail(409, 'Site already exists: ' + title)
         add_site(acc, title)

@@ -265,7 +265,8 @@ namespace WebM.Tests
             m.keepHistory = true;
             m.eraseHistoryOlder = 7;
             CultureInfo gb = new CultureInfo("en-GB");
-            m.history.Add(new SiteMonitor.historyItem { status = SiteMonitor.Status.Error, statusAt = DateTime.Now.AddDays(-10).ToString("dd.MM.yyyy hh:mm", gb), responseMessage = "old" });
+            m.history.Add(new SiteMonitor.historyItem { status = SiteMonitor.Status.Error, statusAt = DateTime.Now.AddDays(-10).ToString("dd.MM.yyyy HH:mm", gb), responseMessage = "old" });
+            m.history.Add(new SiteMonitor.historyItem { status = SiteMonitor.Status.Varies, statusAt = DateTime.Today.AddHours(-1).ToString("dd.MM.yyyy HH:mm", gb), responseMessage = "evening" });
             List<HttpStatusCode> log = new List<HttpStatusCode>();
 
             m.analyze(com, (rs, ex) => log.Add(rs.StatusCode), s);
@@ -273,14 +274,15 @@ namespace WebM.Tests
             Assert.Equal(new[] { HttpStatusCode.OK, HttpStatusCode.OK }, log.ToArray());
             Assert.Equal(SiteMonitor.Status.Good, m.status);
             Assert.True(m.responseTime > 0);
-            Assert.Equal(DateTime.Today, DateTime.ParseExact(m.statusAt, "dd.MM.yyyy hh:mm", gb).Date);
-            // The history keeps the new check and drops the one older than eraseHistoryOlder days.
-            Assert.Equal(new[] { SiteMonitor.Status.Good }, m.history.Select(i => i.status).ToArray());
+            // Times are on the 24-hour clock, as doEraseHistoryOlder reads them.
+            Assert.InRange(DateTime.ParseExact(m.statusAt, "dd.MM.yyyy HH:mm", gb), DateTime.Now.AddMinutes(-2), DateTime.Now);
+            // The history keeps the new check and yesterday's 23:00 one, and drops the one older than eraseHistoryOlder days.
+            Assert.Equal(new[] { SiteMonitor.Status.Varies, SiteMonitor.Status.Good }, m.history.Select(i => i.status).ToArray());
 
             SiteClass read = site(Com, s);
-            Assert.Equal(new object[] { SiteMonitor.Status.Good, m.statusAt, 1 }, new object[] { read.site_monitor.status, read.site_monitor.statusAt, read.site_monitor.history.Count });
+            Assert.Equal(new object[] { SiteMonitor.Status.Good, m.statusAt, 2 }, new object[] { read.site_monitor.status, read.site_monitor.statusAt, read.site_monitor.history.Count });
             using (FormSiteHistory history = new FormSiteHistory(read, s))
-                Assert.Equal("Good", UI.field<ListView>(history, "listViewHistory").Items[0].SubItems[1].Text);
+                Assert.Equal("Good", UI.field<ListView>(history, "listViewHistory").Items[1].SubItems[1].Text);
         }
 
         [Fact]

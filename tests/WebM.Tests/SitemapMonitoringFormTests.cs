@@ -302,14 +302,15 @@ namespace WebM.Tests
         }
 
         // J30, J31: the draft is uploaded by FTP under the name asked for (into a folder chosen in the folders-only
-        // browser) and the site serves it; Submit Sitemap uploads it under the URL's name and submits it.
+        // browser) and the site serves it, a link's "&" written once as "&amp;"; Submit Sitemap uploads it under the
+        // URL's name and submits it.
         [Fact]
         public void GeneratedSitemapIsUploadedByFtpAndSubmitted()
         {
             openGenerator();
             ftp("/");
             DataGridView grid = F<DataGridView>("dgvSitemapLinks");
-            foreach (string link in new[] { Org, Org + "links.html" })
+            foreach (string link in new[] { Org, Org + "links.html?a=1&b=2" })
                 grid.Rows[grid.Rows.Add()].Cells["ColumnLink"].Value = link;
             string[] inSite = null;
             Timer name = onModal<FormInput>(d => { UI.field<TextBox>(d, "textBoxInput").Text = "generated-sitemap"; UI.field<Button>(d, "buttonOK").PerformClick(); return true; });
@@ -321,6 +322,7 @@ namespace WebM.Tests
             Assert.Contains("Sitemap generated-sitemap.xml was uploaded to /www.example.org", messages);
             string temp = File.ReadAllText(Path.Combine(Application.StartupPath, Internet.User, "temp.xml"));
             Assert.Equal(temp, get(Org + "generated-sitemap.xml"));
+            Assert.Contains("<loc>" + Org + "links.html?a=1&amp;b=2</loc>", temp);
 
             string map = Org + "submitted-sitemap.xml";
             name = onModal<FormInput>(d => { UI.field<TextBox>(d, "textBoxInput").Text = "submitted-sitemap.xml"; UI.field<Button>(d, "buttonOK").PerformClick(); return true; });
@@ -436,8 +438,8 @@ namespace WebM.Tests
             Assert.Equal(0, monitored.ItemHeight);
         }
 
-        // J35: the bulk options switch refresh and history on/off and set the refresh time (capped for the unit), which
-        // is saved with the site.
+        // J35: the bulk options switch refresh and history on/off and set the refresh time (capped for the unit, seconds
+        // too), each change saved with the site.
         [Fact]
         public void BulkOptionsSetRefreshHistoryAndInterval()
         {
@@ -447,6 +449,7 @@ namespace WebM.Tests
             Assert.True(site.site_monitor.useRefresh);
             call("toolStripMenuItem11_Click");
             Assert.False(site.site_monitor.keepHistory);
+            Assert.Equal(new[] { true, false }, new[] { saved().site_monitor.useRefresh, saved().site_monitor.keepHistory });
 
             call("tsmiChangeRefreshTimeselected_DropDownOpening");
             Assert.Equal("5", F<ToolStripTextBox>("tstbTimeSelected").Text);
@@ -465,12 +468,17 @@ namespace WebM.Tests
             SiteMonitor kept = saved().site_monitor;
             Assert.Equal(new object[] { true, false, 24, Settings.refresh.RefreshEvery.hours },
                 new object[] { kept.useRefresh, kept.keepHistory, kept.refresh.refreshRate, kept.refresh.refreshEvery });
+            F<ToolStripComboBox>("tscbTimeAll").Text = "seconds";
+            F<ToolStripTextBox>("tstbTimeAll").Text = "30";
+            call("tsmiTimeAll_Click");
+            Assert.Equal(new object[] { true, 30000.0, "30 seconds" }, new object[] { site.site_monitor.useRefresh, site.site_monitor.timeLeftTillRefresh, cell("ColumnRefreshEvery") });
             call("uncheckAllSitesToolStripMenuItem_Click");
-            Assert.False(site.site_monitor.useRefresh);
+            Assert.False(saved().site_monitor.useRefresh);
         }
 
-        // J36: the site's monitoring settings window shows the page source and saves its settings to the site file; a
-        // content check for text the page lacks then gives Bad Content.
+        // J36: the site's monitoring settings window shows the page source and saves its settings to the site file (a
+        // rate typed for minutes is capped when hours are chosen); a content check for text the page lacks then gives
+        // Bad Content.
         [Fact]
         public void SiteMonitoringSettingsAreSavedAndUsed()
         {
@@ -483,8 +491,9 @@ namespace WebM.Tests
                 UI.field<CheckBox>(d, "checkBoxUseContentVerification").Checked = true;
                 UI.field<TextBox>(d, "textBoxContentVerification").Text = "Example Widgets";
                 UI.field<CheckBox>(d, "checkBoxRefreshSiteEvery").Checked = true;
+                UI.field<ComboBox>(d, "comboBoxRefreshEvery").Text = "minutes";
+                UI.field<TextBox>(d, "textBoxRefreshEvery").Text = "45";
                 UI.field<ComboBox>(d, "comboBoxRefreshEvery").Text = "hours";
-                UI.field<TextBox>(d, "textBoxRefreshEvery").Text = "2";
                 UI.field<CheckBox>(d, "checkBoxEraseStatusHistory").Checked = true;
                 UI.field<TextBox>(d, "textBoxDays").Text = "3";
                 UI.call(d, "toolStripButtonSaveStatusSettings_Click", d, EventArgs.Empty);
@@ -495,9 +504,9 @@ namespace WebM.Tests
             t.Stop();
             Assert.Equal(File.ReadAllText(world("index.html")), source);
             SiteMonitor kept = saved().site_monitor;
-            Assert.Equal(new object[] { true, "Example Widgets", true, 2, Settings.refresh.RefreshEvery.hours, 3 }, new object[] { kept.useTestContent,
+            Assert.Equal(new object[] { true, "Example Widgets", true, 24, Settings.refresh.RefreshEvery.hours, 3 }, new object[] { kept.useTestContent,
                 kept.textForTestContent, kept.useRefresh, kept.refresh.refreshRate, kept.refresh.refreshEvery, kept.eraseHistoryOlder });
-            Assert.Equal("2 hours", cell("ColumnRefreshEvery"));
+            Assert.Equal("24 hours", cell("ColumnRefreshEvery"));
 
             analyze("allSitesToolStripMenuItem_Click");
             Assert.Equal("Bad Content", cell("ColumnStatus"));

@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Web;
+using System.Windows.Forms;
+using GlacialComponents.Controls.GlacialListView;
 using Google.WebmasterTools;
 using Xunit;
 
@@ -72,6 +74,60 @@ namespace WebM.Tests
                 Assert.Throws<WebException>(() => wt.AddSite(new Sites(after, "text/plain")));
             }
             finally { new SitesManager().deleteSite(s, Net); }
+        }
+
+        // J07: a title emptied in the Add Sites grid is "No title!", and ADD skips it instead of sending it.
+        [Fact]
+        public void AddSitesWindowSkipsABlankTitle()
+        {
+            Settings s = Internet.signedIn();
+            using (FormAddSites window = new FormAddSites(s))
+            {
+                window.sitesList = sites(s).Sites;
+                window.Show();
+                DataGridView grid = UI.field<DataGridView>(window, "dataGridViewNewSites");
+                int row = grid.Rows.Add();
+                grid.Rows[row].Cells["ColumnTitle"].Value = " ";
+                UI.call(window, "dataGridViewNewSites_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["ColumnTitle"].Index, row));
+                Assert.Equal("No title!", grid.Rows[row].Cells["ColumnMessage"].Value);
+                Button add = UI.field<Button>(window, "buttonAddSites");
+                add.PerformClick();
+                Assert.True(UI.waitFor(() => add.Text == "ADD"));
+                Assert.Equal("No title! Skip", grid.Rows[row].Cells["ColumnMessage"].Value);
+                Assert.Equal(new[] { Com, Org }, sites(s).Sites.Select(x => x.siteTitle).ToArray());
+            }
+        }
+
+        // J08: the Remove Sites window deletes the ticked site and closes; opened again, REMOVE with nothing ticked
+        // sends nothing and leaves it open.
+        [Fact]
+        public void RemoveSitesWindowSendsOnlyTheTickedSites()
+        {
+            Settings s = Internet.signedIn();
+            requestManager.getWebmasterToolsRequest(s).AddSite(new Sites(Net, "text/plain"));
+            FormRemoveSites window = new FormRemoveSites(s);
+            int closed = 0;
+            // The window is kept for the next opening, as ShowDialog keeps it.
+            window.FormClosing += (o, e) => { closed++; e.Cancel = true; };
+            try
+            {
+                window.sitesList = sites(s).Sites;
+                window.Show();
+                GlacialListView list = UI.field<GlacialListView>(window, "glvRemoveSites");
+                Button remove = UI.field<Button>(window, "buttonRemoveSites");
+                Assert.True(UI.waitFor(() => list.Items.Count == 3));
+                list.Items.Cast<GLVItem>().Single(i => i.Text == Net).CheckState = CheckState.Checked;
+                remove.PerformClick();
+                Assert.True(UI.waitFor(() => closed == 1));
+                Assert.Equal(Net, window.sitesRemoved.Single().siteTitle);
+                Assert.False(sites(s).siteExistsInList(Net));
+
+                UI.call(window, "FormRemoveSites_Shown", window, EventArgs.Empty);
+                remove.PerformClick();
+                Assert.True(UI.waitFor(() => remove.Text == "REMOVE"));
+                Assert.Equal(new object[] { 1, 2 }, new object[] { closed, list.Items.Count });
+            }
+            finally { window.Dispose(); new SitesManager().deleteSite(s, Net); }
         }
 
         [Fact]
@@ -275,8 +331,8 @@ namespace WebM.Tests
                 mon.useRefresh = true; mon.refresh = new Settings.refresh(5, Settings.refresh.RefreshEvery.hours);
                 mon.useTestContent = true; mon.textForTestContent = "Example Net";
                 mon.status = SiteMonitor.Status.BadContent; mon.responseTime = 0.25f; mon.statusAt = "03.02.2024 11:12";
-                string recent = DateTime.Now.AddDays(-1).ToString("dd.MM.yyyy hh:mm", new System.Globalization.CultureInfo("en-GB"));
-                string old = DateTime.Now.AddDays(-30).ToString("dd.MM.yyyy hh:mm", new System.Globalization.CultureInfo("en-GB"));
+                string recent = DateTime.Now.AddDays(-1).ToString("dd.MM.yyyy HH:mm", new System.Globalization.CultureInfo("en-GB"));
+                string old = DateTime.Now.AddDays(-30).ToString("dd.MM.yyyy HH:mm", new System.Globalization.CultureInfo("en-GB"));
                 mon.history.Add(new SiteMonitor.historyItem { status = SiteMonitor.Status.Error, statusAt = old, responseTime = 1, responseMessage = "old" });
                 mon.history.Add(new SiteMonitor.historyItem { status = SiteMonitor.Status.Good, statusAt = recent, responseTime = 0.5f, responseMessage = "Response Code: OK" });
                 Assert.True(site.writeSiteInfo(s));

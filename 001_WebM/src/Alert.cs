@@ -35,9 +35,9 @@ namespace WebM
         /// <param name="message">Alert body</param>
         public Alert(string title, string message)
         {
-            // The post-increment is not synchronized, so alerts built from more than one thread at
-            // once could receive the same ID.
-            this.ID = Alert.counter++;
+            // Incremented atomically, so alerts built from more than one thread at once still get
+            // distinct IDs.
+            this.ID = System.Threading.Interlocked.Increment(ref Alert.counter) - 1;
             this.title = title;
             this.message = message;
             // Set the alert time as the current DateTime
@@ -51,7 +51,7 @@ namespace WebM
         /// <param name="nameTag">Tag used to look up the alert</param>
         public Alert(string title, string message, string nameTag)
         {
-            this.ID = Alert.counter++;
+            this.ID = System.Threading.Interlocked.Increment(ref Alert.counter) - 1;
             this.title = title;
             this.message = message;
             // Left null by the two-argument constructor; lookups by tag compare with ==, so a null

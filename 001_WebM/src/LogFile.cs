@@ -31,7 +31,7 @@ namespace WebM
         private static Thread errorThread;
         /// <summary>
         /// Pending writes, oldest first. Callers add to this list while writeError may be removing
-        /// from it on another thread; no lock is taken.
+        /// from it on another thread; both take its lock.
         /// </summary>
         private static List<error> errors = new List<error>();
 
@@ -84,11 +84,14 @@ namespace WebM
         /// </summary>
         private static void queueError(string message, string messageType)
         {
-            errors.Add(new LogFile.error(message, messageType, DateTime.Now));
-            if (errorThread == null || !errorThread.IsAlive)
+            lock (errors)
             {
-                errorThread = new Thread(new ThreadStart(writeError));
-                errorThread.Start();
+                errors.Add(new LogFile.error(message, messageType, DateTime.Now));
+                if (errorThread == null || !errorThread.IsAlive)
+                {
+                    errorThread = new Thread(new ThreadStart(writeError));
+                    errorThread.Start();
+                }
             }
         }
 
@@ -102,10 +105,11 @@ namespace WebM
                 {
                     // While a retry thread is draining, new entries go to the queue instead of the
                     // file, so they cannot jump ahead of older queued ones.
-                    if (isErrorThreadRunning())
-                        errors.Add(new LogFile.error(message, messageType, DateTime.Now));
-                    else
-                        writeLogFile(message, messageType, DateTime.Now);
+                    lock (errors)
+                        if (isErrorThreadRunning())
+                            errors.Add(new LogFile.error(message, messageType, DateTime.Now));
+                        else
+                            writeLogFile(message, messageType, DateTime.Now);
                 }
                 catch
                 {
@@ -121,10 +125,11 @@ namespace WebM
                 ensureLogDirectory();
                 try
                 {
-                    if (isErrorThreadRunning())
-                        errors.Add(new LogFile.error(message, "", DateTime.Now));
-                    else
-                        writeLogFile(message, DateTime.Now);
+                    lock (errors)
+                        if (isErrorThreadRunning())
+                            errors.Add(new LogFile.error(message, "", DateTime.Now));
+                        else
+                            writeLogFile(message, DateTime.Now);
                 }
                 catch
                 {
@@ -146,10 +151,11 @@ namespace WebM
 
                 try
                 {
-                    if (isErrorThreadRunning())
-                        errors.Add(new LogFile.error(text, messageType, DateTime.Now));
-                    else
-                        writeLogFile(text, messageType, DateTime.Now);
+                    lock (errors)
+                        if (isErrorThreadRunning())
+                            errors.Add(new LogFile.error(text, messageType, DateTime.Now));
+                        else
+                            writeLogFile(text, messageType, DateTime.Now);
                 }
                 catch
                 {
@@ -169,10 +175,11 @@ namespace WebM
 
                 try
                 {
-                    if (isErrorThreadRunning())
-                        errors.Add(new LogFile.error(text, "", DateTime.Now));
-                    else
-                        writeLogFile(text, DateTime.Now);
+                    lock (errors)
+                        if (isErrorThreadRunning())
+                            errors.Add(new LogFile.error(text, "", DateTime.Now));
+                        else
+                            writeLogFile(text, DateTime.Now);
                 }
                 catch
                 {
@@ -293,9 +300,16 @@ namespace WebM
         private static void writeError()
         {
             // Retries the head entry until it succeeds. A write that keeps failing keeps the loop
-            // spinning and blocks every later entry.
-            while (errors.Count > 0)
+            // spinning and blocks every later entry. The thread stops being the running one in the
+            // same lock that finds the queue empty, so an entry added meanwhile is written at once.
+            while (true)
             {
+                lock (errors)
+                    if (errors.Count == 0)
+                    {
+                        errorThread = null;
+                        break;
+                    }
                 try
                 {
                     if (errors[0].messageType == "")
@@ -304,11 +318,12 @@ namespace WebM
                         writeLogFile(errors[0].message, errors[0].messageType, errors[0].time);
                     // Removed only after a successful write, so a failed entry stays at the head
                     // and keeps its place.
-                    errors.RemoveAt(0);
+                    lock (errors)
+                        errors.RemoveAt(0);
                 }
                 catch { }
             }
-            errorThread.Abort();
+            Thread.CurrentThread.Abort();
         }
 
         private static void writeLogFile(string message, string messageType, DateTime time)
@@ -320,7 +335,7 @@ namespace WebM
                 {
                     // Typed entries take two lines: the time and type, then the message indented
                     // nine spaces to line up under the eight-character time.
-                    writer.WriteLine("{0} {1}\n\r", getTime(time), messageType);
+                    writer.WriteLine("{0} {1}", getTime(time), messageType);
                     writer.Write("         {0}", message);
                     writer.WriteLine();
                     writer.Close();

@@ -183,14 +183,11 @@ namespace WebM
                 newMessages.setSiteTitlesForMessages(sites);
 
             List<MessageStruct> messagesList = new List<MessageStruct>();
-            // New messages are looked for only when the fetched list is longer. If some were
-            // deleted at the same time, new arrivals go unannounced.
-            if (newMessages.messages.Count > messages.Count)
-            {
-                foreach (MessageStruct message in newMessages.messages)
-                    if (!hasMessage(message))
-                        messagesList.Add(message);
-            }
+            // Every fetched message missing from the local list is new, also when others were
+            // deleted meanwhile and the count did not grow.
+            foreach (MessageStruct message in newMessages.messages)
+                if (!hasMessage(message))
+                    messagesList.Add(message);
 
             // Nothing is announced while the local list is empty, so the first load does not
             // report every existing message as new.

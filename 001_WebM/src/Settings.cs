@@ -305,7 +305,8 @@ namespace WebM
                     DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                     des.Padding = PaddingMode.Zeros;
                     string temp = user;
-                    while (temp.Length < 9)
+                    // An empty user name gives no key: Substring below throws and the info is null.
+                    while (temp.Length > 0 && temp.Length < 9)
                     {
                         temp += user;
                     }
@@ -334,7 +335,8 @@ namespace WebM
                     DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                     des.Padding = PaddingMode.Zeros;
                     string temp = user;
-                    while (temp.Length < 9)
+                    // An empty user name gives no key: Substring below throws and the info is null.
+                    while (temp.Length > 0 && temp.Length < 9)
                     {
                         temp += user;
                     }
@@ -467,6 +469,9 @@ namespace WebM
                     {
                         switch (refreshEvery)
                         {
+                            case RefreshEvery.seconds:
+                                refreshTimer.Interval = 1000 * refreshRate; 
+                                break;
                             case RefreshEvery.minutes:
                                 refreshTimer.Interval = 1000 * 60 * refreshRate; 
                                 break;
@@ -633,8 +638,10 @@ namespace WebM
         public static string getStringFromBytes(byte[] b)
         {
             string s = "";
-            foreach(byte x in b)
-                s += ((int)x) + " ";
+            // No bytes (e.g. no password set) give "", which getBytesFromString reads back as none.
+            if (b != null)
+                foreach(byte x in b)
+                    s += ((int)x) + " ";
             return s;
         }
 
@@ -689,7 +696,7 @@ namespace WebM
                     if (!Directory.Exists(Path.GetDirectoryName(LogFile.currentLogFilePath())))
                         Directory.CreateDirectory(Path.GetDirectoryName(LogFile.currentLogFilePath()));
                     if (!File.Exists(LogFile.currentLogFilePath()))
-                        File.Create(LogFile.currentLogFilePath());
+                        File.Create(LogFile.currentLogFilePath()).Close();
 
                     if (LogFile.eraseLogFilesOlder > 0)
                     {

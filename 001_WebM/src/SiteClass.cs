@@ -1022,6 +1022,8 @@ namespace WebM
             string result = Title;
             if (result.ToLower().StartsWith("http://"))
                 result = result.Remove(0, 7);
+            else if (result.ToLower().StartsWith("https://"))
+                result = result.Remove(0, 8);
             result = result.Split('/')[0];
             return result;
         }

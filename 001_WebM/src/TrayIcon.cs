@@ -55,6 +55,8 @@ namespace WebM
 
             notification.BalloonTipShown += new EventHandler(notification_BalloonTipShown);
             notification.BalloonTipClosed += new EventHandler(notification_BalloonTipClosed);
+            // A balloon closed by a click raises only BalloonTipClicked.
+            notification.BalloonTipClicked += new EventHandler(notification_BalloonTipClosed);
             notification.DoubleClick += new EventHandler(onDoubleClick);
 
         }
@@ -71,8 +73,8 @@ namespace WebM
         public void showAlertsMessage(string message)
         {
             // Only one balloon at a time: the shown flag is set by BalloonTipShown and cleared by
-            // BalloonTipClosed, so a call made while a balloon is up is dropped rather than
-            // queued.
+            // BalloonTipClosed or BalloonTipClicked, so a call made while a balloon is up is
+            // dropped rather than queued.
             if(!shown)
                 notification.ShowBalloonTip(timeoutShowNotification_sec*1000, "New alert(" + alertsList.Count + ")", message, ToolTipIcon.Info);
         }

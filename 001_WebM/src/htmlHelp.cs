@@ -17,13 +17,13 @@ namespace WebM
                 // repeated marker cuts the result short.
                 data = data.Split(new string[] { startDiv }, StringSplitOptions.None)[1];
 
-                if (data.Contains("<div "))
+                if (data.Contains("<div"))
                 {
                     // Counts nested opens and closes until the closes outnumber the opens, which
                     // is the end of the block the marker opened.
-                    while (openDivQty >= closeDivQty && data.Contains("<div "))
+                    while (openDivQty >= closeDivQty && data.Contains("<div"))
                     {
-                        int nextOpen = data.IndexOf("<div ", index);
+                        int nextOpen = data.IndexOf("<div", index);
                         int nextClose = data.IndexOf("</div>", index);
                         if (nextOpen >= 0 && (nextOpen < nextClose || nextClose < 0))
                         {
@@ -52,7 +52,7 @@ namespace WebM
                 else
                 {
                     // With no nested divs, everything up to the first closing tag is the content.
-                    divElement = data.Split(new string[] { "</div>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                    divElement = data.Split(new string[] { "</div>" }, StringSplitOptions.None)[0];
                 }
             }
             return divElement;

@@ -381,6 +381,17 @@ namespace WebM.Tests
                 tray.ContextMenuStrip.Items["Show"].PerformClick();
                 Assert.True(f.ShowInTaskbar);
 
+                // An alert balloon the user clicks away lets the next alert show its balloon.
+                int balloons = 0;
+                tray.BalloonTipShown += delegate { balloons++; };
+                f.Get<TrayIcon>("alert").showAlertsMessage("Site Monitoring Alert");
+                Assert.True(UI.waitFor(() => balloons == 1, 10));
+                Form balloon = Application.OpenForms.Cast<Form>().Single(x => x.GetType().Name == "BalloonWindow");
+                UI.call(balloon, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.True(UI.waitFor(() => !balloon.Visible, 10));
+                f.Get<TrayIcon>("alert").showAlertsMessage("New Messages(1)");
+                Assert.True(UI.waitFor(() => balloons == 2, 10));
+
                 f.Get<ToolStripMenuItem>("tsbExit").PerformClick();
                 Assert.True(f.IsDisposed);
             }
@@ -449,6 +460,48 @@ namespace WebM.Tests
                 Assert.Contains("Could not open current Log File! File not found! (" + LogFile.currentLogFilePath() + ")", messages(f));
             }
             finally { end(f); }
+        }
+
+        // J50: while the log file is busy, entries logged from several threads are queued; once it is free the retry
+        // thread writes every one of them once, also those logged while it is writing.
+        [Fact]
+        public void EntriesLoggedWhileTheLogFileIsBusyAreAllWrittenOnce()
+        {
+            bool use = LogFile.useLogFiles;
+            LogFile.useLogFiles = true;
+            string path = LogFile.currentLogFilePath(), tag = Guid.NewGuid().ToString("N");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            Func<string[]> logged = () =>
+            {
+                using (StreamReader r = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    return r.ReadToEnd().Split('\n').Where(l => l.Contains(tag)).ToArray();
+            };
+            try
+            {
+                System.Threading.Thread[] writers = Enumerable.Range(0, 3).Select(w => new System.Threading.Thread(() =>
+                {
+                    for (int i = 0; i < 2000; i++)
+                    {
+                        LogFile.writeLogFile(tag + " " + w + "." + i);
+                        if (i % 10 == 0)
+                            System.Threading.Thread.Sleep(1);
+                    }
+                })).ToArray();
+                using (new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+                {
+                    LogFile.writeLogFile(tag + " busy");
+                    foreach (System.Threading.Thread w in writers)
+                        w.Start();
+                    System.Threading.Thread.Sleep(5);
+                }
+                foreach (System.Threading.Thread w in writers)
+                    w.Join();
+                UI.waitFor(() => logged().Length >= 6001, 20);
+                UI.waitFor(() => false, 1);
+                string[] lines = logged();
+                Assert.Equal(new[] { 6001, 6001 }, new[] { lines.Length, lines.Distinct().Count() });
+            }
+            finally { LogFile.useLogFiles = use; }
         }
     }
 

@@ -50,6 +50,16 @@ namespace WebM.Tests
             Assert.Equal(7, LogFile.eraseLogFilesOlder);
             Assert.Equal("owner@example.com", read.defaultUser);
             Assert.Equal("s3cret pass", read.getDefaultUserPassword());
+
+            // A default user saved with an empty password keeps none, and the general settings are saved with it.
+            read.setPassword("");
+            read.proxayHost = "other.test";
+            read.saveDefaultUser = read.saveGeneralSettings = true;
+            read.writeConfigurationFile();
+            Settings again = new Settings();
+            again.useManualProxy = false;
+            again.setProxy();
+            Assert.Equal(new[] { "other.test", "owner@example.com", "" }, new[] { again.proxayHost, again.defaultUser, again.getDefaultUserPassword() });
             File.Delete(iniPath);
         }
 
@@ -64,6 +74,12 @@ namespace WebM.Tests
             Assert.False(s.useManualProxy);
             Assert.Equal("", s.defaultUser);
             Assert.Equal("", s.getDefaultUserPassword());
+            // With no user there is no key to code site info with: the calls give null instead of hanging.
+            bool coded = true;
+            System.Threading.Thread code = new System.Threading.Thread(() => coded = s.encodeSiteInfo("ftp-secret") != null || s.decodeSiteInfo("1 2 3 4") != null);
+            code.IsBackground = true;
+            code.Start();
+            Assert.True(code.Join(10000) && !coded);
             Assert.Equal(Settings.refresh.RefreshEvery.none, s.refreshSitesList.refreshEvery);
             Assert.Equal(Settings.refresh.RefreshEvery.minutes, s.defaultRefreshSiteResponse.refreshEvery);
             Assert.True(s.checkForUpdatesAtStartup);

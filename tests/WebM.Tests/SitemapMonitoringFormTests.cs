@@ -402,12 +402,18 @@ namespace WebM.Tests
             Assert.NotEqual(collapsed, panel.Panel2Collapsed);
         }
 
-        // J33: the monitoring timer analyses a site whose refresh is due and restarts its countdown; in demo mode the
-        // loop stops after the first site.
+        // J33: the monitoring timer ticks once a second, analyses a site whose refresh is due and restarts its
+        // countdown; in demo mode the loop stops after the first site.
         [Fact]
         public void DueSiteIsCheckedByTheMonitoringTimer()
         {
             openMonitoring();
+            int ticks = 0;
+            System.Timers.ElapsedEventHandler tick = delegate { ticks++; };
+            form.userSites.siteMonitoringTimer.refreshTimer.Elapsed += tick;
+            UI.waitFor(() => false, 3);
+            form.userSites.siteMonitoringTimer.refreshTimer.Elapsed -= tick;
+            Assert.InRange(ticks, 2, 4);
             foreach (SiteClass s in form.userSites.Sites)
             {
                 s.site_monitor.useRefresh = true;

@@ -372,6 +372,28 @@ namespace WebM.Tests
             finally { File.Delete(site.site_localInfoPath); }
         }
 
+        // Sites whose titles start with https each keep their own site file, named after the host.
+        [Fact]
+        public void HttpsSitesKeepSiteFilesOfTheirOwn()
+        {
+            Settings s = Internet.settings();
+            s.user = Internet.User;
+            string[] titles = { "https://secure.example.net/", "https://shop.example.net/" };
+            SiteClass[] written = titles.Select(t => new SiteClass(t, null, false, SiteClass.VerificationMethodStruct.html, SiteClass.VerificationMethodStruct.metatag, s)).ToArray();
+            try
+            {
+                for (int i = 0; i < titles.Length; i++)
+                {
+                    written[i].site_FTPserver = ftp(s, "/folder" + i);
+                    Assert.True(written[i].writeSiteInfo(s));
+                }
+                Assert.Equal(new[] { "/folder0", "/folder1" }, titles.Select(t => new SiteClass(t, null, false, SiteClass.VerificationMethodStruct.html,
+                    SiteClass.VerificationMethodStruct.metatag, s).site_FTPserver.fileFolderPath).ToArray());
+                Assert.EndsWith("\\secure.example.net.xml", written[0].site_localInfoPath);
+            }
+            finally { foreach (SiteClass w in written) File.Delete(w.site_localInfoPath); }
+        }
+
         [Fact]
         public void AWrongPasswordIsRefusedAtSignIn()
         {

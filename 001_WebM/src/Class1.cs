@@ -687,9 +687,9 @@ namespace WebM
                         case Settings.refresh.RefreshEvery.minutes: this.timeLeftTillRefresh = 60000 * this.refresh.refreshRate; break;
                         case Settings.refresh.RefreshEvery.hours: this.timeLeftTillRefresh = 3600000 * this.refresh.refreshRate; break;
                         // Widened to double before storing; e.g. refreshRate 5 with minutes gives
-                        // 60000 * 5 = 300000 milliseconds. The int product overflows once days *
-                        // refreshRate passes about 24 days' worth of milliseconds.
-                        case Settings.refresh.RefreshEvery.days: this.timeLeftTillRefresh = 86400000 * this.refresh.refreshRate; break;
+                        // 60000 * 5 = 300000 milliseconds. Days are multiplied as a double, so 25
+                        // days or more do not overflow an int.
+                        case Settings.refresh.RefreshEvery.days: this.timeLeftTillRefresh = 86400000.0 * this.refresh.refreshRate; break;
                         default: this.timeLeftTillRefresh = 0; break;
                     }
                 }

@@ -124,7 +124,7 @@ namespace WebM
                         if (testServerFile(appSettings, xmlPath).isGood)
                             return new ServerResponse().setFailedResponse("File exists", null);
 
-                    FtpWebRequest request = getRequest(appSettings, "ftp://" + server + "/" + xmlPath, WebRequestMethods.Ftp.UploadFile);
+                    FtpWebRequest request = getRequest(appSettings, "ftp://" + server + xmlPath, WebRequestMethods.Ftp.UploadFile);
 
                     Stream s = request.GetRequestStream();
                     using (StreamWriter w = new StreamWriter(s))
@@ -151,7 +151,7 @@ namespace WebM
             {
                 if (htmlPath.EndsWith(".html"))
                 {
-                    FtpWebRequest request = getRequest(appSettings, "ftp://" + server + "/" + htmlPath, WebRequestMethods.Ftp.UploadFile); ;
+                    FtpWebRequest request = getRequest(appSettings, "ftp://" + server + htmlPath, WebRequestMethods.Ftp.UploadFile); ;
 
                     Stream s = request.GetRequestStream();
                     using (StreamWriter w = new StreamWriter(s))
@@ -211,13 +211,16 @@ namespace WebM
             try
             {
                 FtpWebRequest request = getRequest(appSettings, getFullPath, WebRequestMethods.Ftp.DownloadFile);
-                StreamReader txtReaderFromXmlFile = new StreamReader(request.GetResponse().GetResponseStream());
-                string xmlTxt = txtReaderFromXmlFile.ReadToEnd();
+                using (WebResponse res = request.GetResponse())
+                using (StreamReader txtReaderFromXmlFile = new StreamReader(res.GetResponseStream()))
+                {
+                    string xmlTxt = txtReaderFromXmlFile.ReadToEnd();
 
-                if (xmlTxt.Contains("<head>"))
-                    return new ServerResponse().setSucceededResponse(xmlTxt);
-                else
-                    throw new Exception("Not HTML page");
+                    if (xmlTxt.Contains("<head>"))
+                        return new ServerResponse().setSucceededResponse(xmlTxt);
+                    else
+                        throw new Exception("Not HTML page");
+                }
             }
             catch (Exception ex)
             {
@@ -264,12 +267,15 @@ namespace WebM
                         {
                             string line = lines[i];
 
-                            string[] split = line.Split(new string[1] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                            // The name is the rest of the line after the fixed fields (3 in a DOS line, which starts
+                            // with the date; 8 in a Unix one), so it keeps its spaces.
+                            string[] split = line.Split(new char[1] { ' ' }, Char.IsDigit(line[0]) ? 4 : 9, StringSplitOptions.RemoveEmptyEntries);
 
                             if (split[split.Length - 1] != "." && split[split.Length - 1] != "..")
                             {
                                 TreeNode current_node = new TreeNode();
-                                if ((split.Contains("<DIR>") || split.Contains("<dir>") || split[0][0] == 'd') && folders)
+                                bool isDir = split.Contains("<DIR>") || split.Contains("<dir>") || split[0][0] == 'd';
+                                if (isDir && folders)
                                 {
                                     current_node.Name = split[split.Length - 1];
                                     current_node.Text = split[split.Length - 1];
@@ -277,7 +283,7 @@ namespace WebM
                                     current_node.SelectedImageKey = "folder";
                                     current_node.Tag = folderPath + "/" + split[split.Length - 1];
                                 }
-                                else if (files)
+                                else if (!isDir && files)
                                 {
                                     current_node.Name = split[split.Length - 1];
                                     current_node.Text = split[split.Length - 1];
@@ -285,6 +291,8 @@ namespace WebM
                                     current_node.SelectedImageKey = "file";
                                     current_node.Tag = folderPath + "/";
                                 }
+                                else
+                                    continue;
                                 if (sort)
                                 {
                                     bool isAdded = false;
@@ -329,10 +337,13 @@ namespace WebM
                 else
                     request = getRequest(appSettings, "ftp://" + server + fileFolderPath, WebRequestMethods.Ftp.ListDirectory);
 
-                StreamReader txtReaderFromXmlFile = new StreamReader(request.GetResponse().GetResponseStream());
-                string xmlTxt = txtReaderFromXmlFile.ReadToEnd();
+                using (WebResponse res = request.GetResponse())
+                using (StreamReader txtReaderFromXmlFile = new StreamReader(res.GetResponseStream()))
+                {
+                    string xmlTxt = txtReaderFromXmlFile.ReadToEnd();
 
-                return new ServerResponse().setSucceededResponse(xmlTxt);
+                    return new ServerResponse().setSucceededResponse(xmlTxt);
+                }
             }
             catch (Exception ex)
             {

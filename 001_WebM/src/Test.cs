@@ -22,8 +22,10 @@ namespace WebM {
                 request.ContentLength = 0;
                 //necessary for obtaining a response
 
-                StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream());
-                string responseFromServer = reader.ReadToEnd();
+                string responseFromServer;
+                using (WebResponse res = request.GetResponse())
+                using (StreamReader reader = new StreamReader(res.GetResponseStream()))
+                    responseFromServer = reader.ReadToEnd();
                 // The response is plain text, one "Name=value" pair per line. Index 2 needs at
                 // least three lines. With fewer, the IndexOutOfRangeException is wrapped by the
                 // catch below, like any network failure.
@@ -85,7 +87,7 @@ namespace WebM {
         }
 
         /// <summary>
-        /// Returns null when no entry's Title equals the site. That null then becomes the Etag
+        /// Returns null when no entry's Title equals the site. That null then becomes the If-Match
         /// header value in testIfSiteIsVerified.
         /// </summary>
         private static string getSiteEtag(string site, string user, string password) {
@@ -111,7 +113,7 @@ namespace WebM {
             HttpWebRequest request2 = getHttpWebRequest(new Uri("https://www.google.com/webmasters/tools/feeds/sites/" + System.Web.HttpUtility.UrlEncode(System.Web.HttpUtility.UrlEncode(site))), "PUT", user, password);
             // The entry's current ETag is sent with the PUT, so the update applies to the version
             // just read.
-            request2.Headers.Add("Etag", getSiteEtag(site, user, password));
+            request2.Headers.Add("If-Match", getSiteEtag(site, user, password));
             request2.ContentType = "application/atom+xml";
             string requestData = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n";
             requestData += "<atom:entry xmlns:atom=\"http://www.w3.org/2005/Atom\" xmlns:wt=\"http://schemas.google.com/webmasters/tools/2007\">\n";
@@ -123,9 +125,9 @@ namespace WebM {
             StreamWriter writer = new StreamWriter(request2.GetRequestStream());
             writer.Write(requestData);
             writer.Close();
-            WebResponse res = request2.GetResponse();
-            StreamReader reader = new StreamReader(res.GetResponseStream());
-            requestData = reader.ReadToEnd();
+            using (WebResponse res = request2.GetResponse())
+            using (StreamReader reader = new StreamReader(res.GetResponseStream()))
+                requestData = reader.ReadToEnd();
             // Verification is decided by this exact substring. Any other formatting of the
             // element, or no element, yields false.
             if (requestData.Contains("<wt:verified>true</wt:verified>")) return true;
@@ -165,7 +167,9 @@ namespace WebM {
                 writer.Write(strData);
                 writer.Flush();
             }
-            string res = (new StreamReader(request2.GetResponse().GetResponseStream())).ReadToEnd();
+            string res;
+            using (WebResponse response = request2.GetResponse())
+                res = (new StreamReader(response.GetResponseStream())).ReadToEnd();
             // More than one piece means the marker occurs in the page. Piece 1 is the text after
             // its first occurrence.
             if (res.Split(new string[] { "security_token=" }, StringSplitOptions.None).Length > 1) {
@@ -174,7 +178,8 @@ namespace WebM {
                 securityToken = securityToken.Split('"')[0];
                 // The token is valid with the report download URL. That request signs in again.
                 request2 = getHttpWebRequest(new Uri("https://www.google.com/webmasters/tools/sitemaps-dl?hl=en&siteUrl=" + site + "&security_token=" + securityToken), "GET", user, password);
-                res = (new StreamReader(request2.GetResponse().GetResponseStream())).ReadToEnd();
+                using (WebResponse response = request2.GetResponse())
+                    res = (new StreamReader(response.GetResponseStream())).ReadToEnd();
                 // The first non-empty line of the CSV is the header row. An empty body makes index
                 // 0 throw.
                 string[] csvColumns = requestManager.getColumnsFromCSV(res.Split("\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[0]);//column names are succesfully extracted
@@ -231,10 +236,13 @@ namespace WebM {
             // entry 14, wrapped in an ArrayList of String, and the trailing indexes reference it.
             string strData = "7|0|14|https://www.google.com/webmasters/tools/gwt/|38445C8FA977E52E871413EB27B44BD5|com.google.crawl.wmconsole.fe.feature.gwt.sitemaps.shared.SitemapsActionService|bulkDeleteSitemaps|com.google.crawl.wmconsole.fe.feature.gwt.common.shared.FeatureContext/2156265033|java.util.Collection|/webmasters/tools|com.google.crawl.wmconsole.fe.feature.gwt.config.FeatureKey/497977451|en|" + site + "|com.google.crawl.wmconsole.fe.base.PermissionLevel/2330262508|java.util.ArrayList/4159755760|java.lang.String/2004016611|" + sitemapURL + "|1|2|3|4|2|5|6|5|7|8|5|9|10|11|5|12|1|13|14|";
             request2.ContentLength = strData.Length;
-            StreamWriter writer = new StreamWriter(request2.GetRequestStream());
-            writer.Write(strData);
-            writer.Flush();
-            string res = (new StreamReader(request2.GetResponse().GetResponseStream())).ReadToEnd();
+            using (StreamWriter writer = new StreamWriter(request2.GetRequestStream())) {
+                writer.Write(strData);
+                writer.Flush();
+            }
+            string res;
+            using (WebResponse response = request2.GetResponse())
+                res = (new StreamReader(response.GetResponseStream())).ReadToEnd();
             // A GWT-RPC success reply starts with "//OK". The ToUpper makes the check
             // case-insensitive. Anything else, such as "//EX", gives false.
             if (res.ToUpper().StartsWith("//OK")) return true;
@@ -391,22 +399,23 @@ namespace WebM {
             return true;
         }
         public static bool testGetAlexaRank(string site) {
-            // The space after '?' is part of the URL as written.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://data.alexa.com/data? cli=10&url=" + site);
-            System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(request.GetResponse().GetResponseStream());
-            // false means no POPULARITY element. POPULARITY without a following RANK element
-            // throws instead.
-            if (xmlHelp.readNextStringElement(xmlReader, "POPULARITY")) {
-                // Convert.ToInt32 on a null string returns 0, so a missing TEXT attribute reads as
-                // rank 0. Non-numeric text throws.
-                long globalRank = Convert.ToInt32(xmlReader.GetAttribute("TEXT"));
-                if (xmlHelp.readNextStringElement(xmlReader, "RANK")) {
-                    Int64 delta = Convert.ToInt32(xmlReader.GetAttribute("DELTA"));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://data.alexa.com/data?cli=10&url=" + site);
+            using (WebResponse response = request.GetResponse())
+            using (System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(response.GetResponseStream())) {
+                // false means no POPULARITY element. POPULARITY without a following RANK element
+                // throws instead.
+                if (xmlHelp.readNextStringElement(xmlReader, "POPULARITY")) {
+                    // Convert.ToInt32 on a null string returns 0, so a missing TEXT attribute reads as
+                    // rank 0. Non-numeric text throws.
+                    long globalRank = Convert.ToInt32(xmlReader.GetAttribute("TEXT"));
+                    if (xmlHelp.readNextStringElement(xmlReader, "RANK")) {
+                        Int64 delta = Convert.ToInt32(xmlReader.GetAttribute("DELTA"));
+                    }
+                    else throw new Exception("Rank information was not found in XML response");
                 }
-                else throw new Exception("Rank information was not found in XML response");
+                else return false;
+                return true;
             }
-            else return false;
-            return true;
         }
         /// <summary>
         /// The site is reduced to its bare host without www before it goes into the path.

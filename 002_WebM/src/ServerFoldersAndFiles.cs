@@ -55,8 +55,8 @@ namespace WebM {
         private void loadFolder(TreeNode node) {
             Cursor.Current = Cursors.WaitCursor;
             originalServer.getFolderContent(node, (string)node.Tag, appSettings, files, folders, true);
-            // getFolderContent also adds a blank node for each entry its files/folders filter
-            // skips; those are dropped here.
+            // getFolderContent adds no node for an entry its files/folders filter skips; a
+            // nameless node would be dropped here.
             for (int i = node.Nodes.Count - 1; i >= 0; i--)
                 if (node.Nodes[i].Text == "")
                     node.Nodes.RemoveAt(i);

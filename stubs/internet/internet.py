@@ -712,7 +712,8 @@ def toolbar(req):
 
 def alexa(req):
     url = params(req.query).get('url', '')
-    host = site_host(url) if url else None
+    # The service answers with ranks only for its client parameter, cli=10, named exactly.
+    host = site_host(url) if url and dict(urllib.parse.parse_qsl(req.query)).get('cli') == '10' else None
     bare = (host or url)[4:] if (host or url).startswith('www.') else (host or url)
     sd = '<SD/>'
     if host:

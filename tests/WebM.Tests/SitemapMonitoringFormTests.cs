@@ -150,25 +150,40 @@ namespace WebM.Tests
             });
         }
 
-        // J15: the FTP browser (files too) lists the stand-in server, hands back the chosen folder, and Save keeps it.
+        // J15: the FTP browser (files too) lists the stand-in server, names with a space whole, hands back the chosen
+        // folder, and Save keeps it. Listed folders only, the site's folder holds no node for its files.
         [Fact]
         public void FtpSettingsAreBrowsedOnTheServerAndSavedToTheSiteFile()
         {
             select(Org);
             ftp("");
             string[] top = null, inSite = null;
-            Timer t = chooseSiteFolder((a, b) => { top = a; inSite = b; });
-            call("buttonSelectFolderFile_Click");
-            t.Stop();
+            Directory.CreateDirectory(world("old pages"));
+            File.WriteAllText(world("read me.txt"), "notes");
+            try
+            {
+                Timer t = chooseSiteFolder((a, b) => { top = a; inSite = b; });
+                call("buttonSelectFolderFile_Click");
+                t.Stop();
 
-            Assert.Equal(Directory.GetDirectories(world("..")).OrderBy(n => n).Select(Path.GetFileName), top);
-            Assert.Equal(Directory.GetDirectories(world("")).OrderBy(n => n).Concat(Directory.GetFiles(world("")).OrderBy(n => n)).Select(Path.GetFileName), inSite);
-            Assert.Equal("/www.example.org", F<TextBox>("textBoxFolderFile").Text);
-            Assert.Equal("ftp://127.0.0.1:" + Internet.FtpPort + "/www.example.org", F<TextBox>("textBoxUploadTo").Text);
-            call("buttonSaveFTPSettingsClick");
-            ServerClass server = saved().site_FTPserver;
-            Assert.Equal(new[] { "127.0.0.1:" + Internet.FtpPort, Internet.FtpUser, Internet.FtpPassword, "/www.example.org" },
-                new[] { server.server, server.serverUser, server.getServerPassword(app), server.fileFolderPath });
+                Assert.Equal(Directory.GetDirectories(world("..")).OrderBy(n => n).Select(Path.GetFileName), top);
+                Assert.Equal(Directory.GetDirectories(world("")).OrderBy(n => n).Concat(Directory.GetFiles(world("")).OrderBy(n => n)).Select(Path.GetFileName), inSite);
+                Assert.Equal("/www.example.org", F<TextBox>("textBoxFolderFile").Text);
+                Assert.Equal("ftp://127.0.0.1:" + Internet.FtpPort + "/www.example.org", F<TextBox>("textBoxUploadTo").Text);
+                call("buttonSaveFTPSettingsClick");
+                ServerClass server = saved().site_FTPserver;
+                Assert.Equal(new[] { "127.0.0.1:" + Internet.FtpPort, Internet.FtpUser, Internet.FtpPassword, "/www.example.org" },
+                    new[] { server.server, server.serverUser, server.getServerPassword(app), server.fileFolderPath });
+
+                TreeNode folders = server.getFolderContent(new TreeNode(), "/www.example.org", app, false, true, true);
+                Assert.Equal(Directory.GetDirectories(world("")).OrderBy(n => n).Select(Path.GetFileName), texts(folders.Nodes));
+                Assert.Equal("/www.example.org/old pages", folders.Nodes["old pages"].Tag);
+            }
+            finally
+            {
+                Directory.Delete(world("old pages"));
+                File.Delete(world("read me.txt"));
+            }
         }
 
         // J19: an empty or foreign URL is refused; a sitemap file is uploaded by FTP, submitted and listed.

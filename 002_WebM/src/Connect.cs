@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Text;
 using System.Windows.Forms;
 
 namespace WebM {
@@ -10,6 +11,8 @@ namespace WebM {
         private Settings appSettings;
         private BackgroundWorker bw;
         WebRequest rq;
+        // The sign-in form that bw_DoWork sends as the request's body.
+        byte[] loginData;
         public bool connect = false;
         public Connect(Settings appSettings) {
             InitializeComponent();
@@ -73,13 +76,13 @@ namespace WebM {
             if (isInfoCorrect()){
                 try {
                     // User and password are escaped so characters such as '&' or '=' cannot break
-                    // the query string.
-                    rq = requestManager.createHttpWebRequest("https://www.google.com/accounts/ClientLogin?accountType=HOSTED_OR_GOOGLE&Email=" + Uri.EscapeDataString(textBoxUser.Text.Trim()) + "&Passwd=" + Uri.EscapeDataString(textBoxPassword.Text) + "&service=sitemaps&source=test-WebM-1.0",
-                                                      appSettings, null);
+                    // the form, which is posted as the body so the password stays out of the URL.
+                    loginData = Encoding.UTF8.GetBytes("accountType=HOSTED_OR_GOOGLE&Email=" + Uri.EscapeDataString(textBoxUser.Text.Trim()) + "&Passwd=" + Uri.EscapeDataString(textBoxPassword.Text) + "&service=sitemaps&source=test-WebM-1.0");
+                    rq = requestManager.createHttpWebRequest("https://www.google.com/accounts/ClientLogin",
+                                                      appSettings, null, "POST");
                     rq.ContentType = "application/x-www-form-urlencoded";
                     rq.Headers.Add("GData-Version", "2");
-                    // The request sends no body, so the length is set to zero.
-                    rq.ContentLength = 0;
+                    rq.ContentLength = loginData.Length;
                     toolStripLabelMessage.Text = "Connecting...";
                     bw.RunWorkerAsync(rq);
                 } catch (Exception ex) {
@@ -121,13 +124,17 @@ namespace WebM {
                 // Runs on the worker thread, so it must not touch controls. Any failure, including
                 // a reply with fewer than three lines or a line without '=', is stored as e.Result
                 // rather than thrown.
-                string respString = new StreamReader(((WebRequest)e.Argument).GetResponse().GetResponseStream()).ReadToEnd();
+                using (Stream body = ((WebRequest)e.Argument).GetRequestStream())
+                    body.Write(loginData, 0, loginData.Length);
+                string respString;
+                using (WebResponse response = ((WebRequest)e.Argument).GetResponse())
+                    respString = new StreamReader(response.GetResponseStream()).ReadToEnd();
                 string[] s = respString.Split('\n');
                 // Expects the first three reply lines as key=value pairs in the order SID, LSID,
                 // token; only the text after the first '=' is kept.
-                appSettings.setLoginSID(s[0].Split('=')[1]);
-                appSettings.setLoginLSID(s[1].Split('=')[1]);
-                appSettings.setLoginToken(s[2].Split('=')[1]);    
+                appSettings.setLoginSID(s[0].Split(new char[] { '=' }, 2)[1]);
+                appSettings.setLoginLSID(s[1].Split(new char[] { '=' }, 2)[1]);
+                appSettings.setLoginToken(s[2].Split(new char[] { '=' }, 2)[1]);
             } catch (Exception ex) {
                 e.Result = ex;
             }
@@ -136,8 +143,8 @@ namespace WebM {
         private void buttonStopLogin_Click(object sender, EventArgs e) {
             // Signal the background process to cancel.
             bw.CancelAsync();
-            // Aborting the request makes the blocking GetResponse in bw_DoWork fail, which ends
-            // the worker; CancelAsync alone is not checked by bw_DoWork.
+            // Aborting the request makes the blocking GetRequestStream or GetResponse in bw_DoWork
+            // fail, which ends the worker; CancelAsync alone is not checked by bw_DoWork.
             rq.Abort();
         }
 

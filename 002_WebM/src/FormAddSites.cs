@@ -25,6 +25,13 @@ namespace WebM
         /// </summary>
         private Thread addBWThread;
 
+        /// <summary>
+        /// True only while the worker sleeps between requests, the one wait STOP may interrupt.
+        /// </summary>
+        private volatile bool sleeping;
+
+        private readonly object sleepLock = new object();
+
         private Settings appSettings;
 
         /// <summary>
@@ -354,13 +361,12 @@ namespace WebM
             if(bw_add.IsBusy)
             {
                 // While a run is active the same button acts as STOP. Cancellation is only
-                // requested here; DoWork never reads the cancellation flag, so the loop keeps
-                // going.
+                // requested here; DoWork reads it before each row.
                 bw_add.CancelAsync();
-                // ThreadState is a flag set, so this matches only a background thread that is
-                // blocked in sleep, wait or join. A thread in any other state is left alone.
-                if(addBWThread != null &&
-                  addBWThread.ThreadState == (ThreadState.Background | ThreadState.WaitSleepJoin)) addBWThread.Interrupt();
+                // Only the sleep between requests is interrupted: inside a request the interrupt
+                // would abort a site the service may already have added.
+                lock(sleepLock)
+                    if(addBWThread != null && sleeping) addBWThread.Interrupt();
             }
             else
             {
@@ -395,6 +401,13 @@ namespace WebM
                 foreach(DataGridViewRow dgvr in dataGridViewNewSites.Rows)
                     if(!dgvr.IsNewRow)
                     {
+                        // A STOP ends the run before the next row; the rows left keep their state.
+                        if(bw_add.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
+
                         //verify the percent of bar to set
                         barValue = Convert.ToInt32(Math.Round((double)((dgvr.Index + 1) * 100) / (double)(dataGridViewNewSites.Rows.Count - 1)));
 
@@ -418,8 +431,13 @@ namespace WebM
                                 else after = SiteClass.getFullSiteTitle(dgvr.Cells["ColumnTitle"].Value.ToString());
 
                                 // Waits between service requests. The sleep can be cut short by
-                                // the thread interrupt from the STOP click.
+                                // the thread interrupt from the STOP click; one sent just as it
+                                // ended is taken by the zero sleep, so it cannot abort the add.
+                                sleeping = true;
                                 appSettings.safeToInterruptSleepBetweenRequests();
+                                lock(sleepLock)
+                                    sleeping = false;
+                                Settings.safeToInterruptSleep(0);
 
                                 Sites addSite = new Sites(after, "text/plain");
                                 Sites newSite = wtService.AddSite(addSite);
@@ -444,8 +462,8 @@ namespace WebM
                         else bw_add.ReportProgress(barValue, new object[] { State.skip, dgvr });
                     }
 
-                // Set only after the whole list has been walked. A run that ends with nothing to
-                // add leaves close untouched.
+                // Set only after the whole list has been walked, not on a STOP. A run that ends
+                // with nothing to add leaves close untouched.
                 close = true;
             }
         }
@@ -523,6 +541,13 @@ namespace WebM
         /// </summary>
         private void bw_add_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // A failure outside a row's own try ended the run: it is logged and shown.
+            if(e.Error != null)
+            {
+                LogFile.writeLogFile(e.Error, "Adding sites");
+                MessageBox.Show(e.Error.Message, "Add Sites");
+            }
+
             // Despite its name, this is set true when some row with a state tag has not reached
             // done.
             bool allDone = false;
@@ -636,7 +661,14 @@ namespace WebM
                         else State.setDGVRowForGoodState(row, imageListAddSites.Images["siteNV"]);
                     }
                 }
-                else State.setDGVRowForBadState(State.noTitle, row, imageListAddSites.Images["message"]);
+                else
+                {
+                    // A good row whose title is cleared frees it as well, as above.
+                    if(before != null && row.Cells["ColumnState"].Tag != null &&
+                      ((State)row.Cells["ColumnState"].Tag).isState(State.good) && getMatchingTitles(before, e.RowIndex).Count > 0)
+                        State.setDGVRowForGoodState(dataGridViewNewSites.Rows[getMatchingTitles(before, e.RowIndex)[0]], imageListAddSites.Images["siteNV"]);
+                    State.setDGVRowForBadState(State.noTitle, row, imageListAddSites.Images["message"]);
+                }
             }
         }
 

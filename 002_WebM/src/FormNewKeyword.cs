@@ -41,7 +41,7 @@ namespace WebM {
 
         private void buttonSearch_Click(object sender, EventArgs e) {
             if ((checkBoxGoogle.Checked || checkBoxYahoo.Checked || checkBoxBing.Checked || checkBoxAsk.Checked || checkBoxAOL.Checked)
-                && textBoxNewKeyword.Text != "" && !bw_GetPosition.IsBusy) {
+                && textBoxNewKeyword.Text.Trim() != "" && !bw_GetPosition.IsBusy) {
                 buttonSearchAndAdd.Visible = false;
                 buttonStop.Visible = true;
                 stop = false;

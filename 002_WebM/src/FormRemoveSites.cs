@@ -26,6 +26,9 @@ namespace WebM
         private System.Windows.Forms.ToolStripMenuItem uncheckSelectedToolStripMenuItem;
         private System.ComponentModel.BackgroundWorker bw_delete;
         private Thread removeBWThread;
+        // True only while the worker sleeps between requests, the one wait Stop may interrupt.
+        private volatile bool sleeping;
+        private readonly object sleepLock = new object();
         private bool close;
         private Settings appSettings;
         public List<SiteClass> sitesList;
@@ -249,10 +252,11 @@ namespace WebM
             {
                 bw_delete.CancelAsync();
                 // CancelAsync is only seen at the top of the next item. Interrupt wakes the worker
-                // only when its state is exactly Background plus WaitSleepJoin, meaning it is
-                // blocked between requests.
-                if (removeBWThread != null && removeBWThread.ThreadState == (ThreadState.Background | ThreadState.WaitSleepJoin))
-                    removeBWThread.Interrupt();
+                // only while it sleeps between requests: inside a delete it would abort a request
+                // the service may already have carried out.
+                lock (sleepLock)
+                    if (removeBWThread != null && sleeping)
+                        removeBWThread.Interrupt();
             }
             else
             {
@@ -296,16 +300,21 @@ namespace WebM
 
                         try
                         {
-                            // If an interrupt from Stop lands while this thread waits, the
-                            // ThreadInterruptedException is caught below and this site is reported
-                            // as Error.
+                            // An interrupt from Stop only cuts this sleep short; one sent just as
+                            // it ended is taken by the zero sleep, so it cannot abort the delete.
+                            sleeping = true;
                             appSettings.safeToInterruptSleepBetweenRequests();
+                            lock (sleepLock)
+                                sleeping = false;
+                            Settings.safeToInterruptSleep(0);
                             request.Delete(
                                 new Uri("https://www.google.com/webmasters/tools/feeds/sites/" + HttpUtility.UrlEncode(HttpUtility.UrlEncode(SiteClass.getFullSiteTitle(item.Text)))),
                                 null);
 
-                            // Save in the sitesRemoved list.
-                            sitesRemoved.Add(SitesManager.getSiteClassObject(item.Text, sitesList));
+                            // Save in the sitesRemoved list. sitesList is locked because
+                            // ProgressChanged removes from it on the UI thread.
+                            lock (sitesList)
+                                sitesRemoved.Add(SitesManager.getSiteClassObject(item.Text, sitesList));
 
                             // Report the Progress.
                             object[] u = { true, item };
@@ -347,7 +356,8 @@ namespace WebM
                     if (done)
                     {
                         // Remove from the sitesList
-                        sitesList.RemoveAt(SitesManager.getSiteIndexFromList(item.Text, sitesList));
+                        lock (sitesList)
+                            sitesList.RemoveAt(SitesManager.getSiteIndexFromList(item.Text, sitesList));
                         item.SubItems[glvRemoveSites.Columns.GetColumnIndex("ColumnMessage")].Text = "Done";
                     }
                     else

@@ -1069,19 +1069,30 @@ namespace WebM
         /// </summary>
         private void tabControlSettings_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
         {
-            StringFormat format = new StringFormat();
+            // The format, font and brushes serve this one draw and are released after it.
+            using (StringFormat format = new StringFormat())
+            using (System.Drawing.FontFamily family = new System.Drawing.FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif))
+            using (Font font = new Font(family, 10, FontStyle.Bold))
+            {
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             format.Trimming = StringTrimming.Character;
             if (this.tabControlSettings.SelectedIndex == e.Index)
             {
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(appSettings.ColorBackground3), e.Bounds);
-                e.Graphics.DrawString(this.tabControlSettings.TabPages[e.Index].Text, new Font(new System.Drawing.FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), 10, FontStyle.Bold), new System.Drawing.SolidBrush(appSettings.ColorText3), new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), format);
+                using (System.Drawing.SolidBrush back = new System.Drawing.SolidBrush(appSettings.ColorBackground3), fore = new System.Drawing.SolidBrush(appSettings.ColorText3))
+                {
+                e.Graphics.FillRectangle(back, e.Bounds);
+                e.Graphics.DrawString(this.tabControlSettings.TabPages[e.Index].Text, font, fore, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), format);
+                }
             }
             else
             {
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(appSettings.ColorBackground2), e.Bounds);
-                e.Graphics.DrawString(this.tabControlSettings.TabPages[e.Index].Text, new Font(new System.Drawing.FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), 10, FontStyle.Bold), new System.Drawing.SolidBrush(appSettings.ColorText2), new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), format);
+                using (System.Drawing.SolidBrush back = new System.Drawing.SolidBrush(appSettings.ColorBackground2), fore = new System.Drawing.SolidBrush(appSettings.ColorText2))
+                {
+                e.Graphics.FillRectangle(back, e.Bounds);
+                e.Graphics.DrawString(this.tabControlSettings.TabPages[e.Index].Text, font, fore, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), format);
+                }
+            }
             }
         }
 
@@ -1315,7 +1326,7 @@ namespace WebM
                     this.textBoxDays.Text = "100";
                     e.Handled = true;
                 }
-                else if (this.textBoxDays.SelectedText.Length > 0 && Convert.ToInt32(this.textBoxDays.Text.Replace(this.textBoxDays.SelectedText, e.KeyChar.ToString())) > 100)
+                else if (this.textBoxDays.SelectedText.Length > 0 && Convert.ToInt32(this.textBoxDays.Text.Remove(this.textBoxDays.SelectionStart, this.textBoxDays.SelectionLength).Insert(this.textBoxDays.SelectionStart, e.KeyChar.ToString())) > 100)
                 {
                     this.textBoxDays.Text = "100";
                     e.Handled = true;
@@ -1379,7 +1390,7 @@ namespace WebM
                     tb.Text = maxValue.ToString();
                     e.Handled = true;
                 }
-                else if (tb.SelectedText.Length > 0 && Convert.ToInt32(tb.Text.Replace(tb.SelectedText, e.KeyChar.ToString())) > maxValue)
+                else if (tb.SelectedText.Length > 0 && Convert.ToInt32(tb.Text.Remove(tb.SelectionStart, tb.SelectionLength).Insert(tb.SelectionStart, e.KeyChar.ToString())) > maxValue)
                 {
                     tb.Text = maxValue.ToString();
                     e.Handled = true;
@@ -1401,7 +1412,7 @@ namespace WebM
                     this.textBoxMaxPosition.Text = "100";
                     e.Handled = true;
                 }
-                else if (this.textBoxMaxPosition.SelectedText.Length > 0 && Convert.ToInt32(this.textBoxMaxPosition.Text.Replace(this.textBoxMaxPosition.SelectedText, e.KeyChar.ToString())) > 100)
+                else if (this.textBoxMaxPosition.SelectedText.Length > 0 && Convert.ToInt32(this.textBoxMaxPosition.Text.Remove(this.textBoxMaxPosition.SelectionStart, this.textBoxMaxPosition.SelectionLength).Insert(this.textBoxMaxPosition.SelectionStart, e.KeyChar.ToString())) > 100)
                 {
                     this.textBoxMaxPosition.Text = "100";
                     e.Handled = true;
@@ -1426,13 +1437,14 @@ namespace WebM
                     tb.Text = "300";
                     e.Handled = true;
                 }
-                else if (tb.SelectedText.Length > 0 && Convert.ToDouble(tb.Text.Replace(tb.SelectedText, e.KeyChar.ToString())) > 300)
+                else if (tb.SelectedText.Length > 0 && Convert.ToDouble(tb.Text.Remove(tb.SelectionStart, tb.SelectionLength).Insert(tb.SelectionStart, e.KeyChar.ToString())) > 300)
                 {
                     tb.Text = "300";
                     e.Handled = true;
                 }
             }
-            else if (e.KeyChar == '.' && sender == this.textBoxWaitBetweenRequests) e.Handled = false;
+            // A second decimal point is refused: the text would no longer be a number.
+            else if (e.KeyChar == '.' && sender == this.textBoxWaitBetweenRequests && !tb.Text.Remove(tb.SelectionStart, tb.SelectionLength).Contains(".")) e.Handled = false;
             else if (Char.IsControl(e.KeyChar)) e.Handled = false;
             else e.Handled = true;
         }

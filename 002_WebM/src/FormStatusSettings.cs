@@ -38,6 +38,9 @@ namespace WebM
                 {
                     checkBoxUseContentVerification.Checked = false;
                     textBoxContentVerification.Enabled = false;
+                    // The stored text is loaded in both branches, so Save keeps it and ticking the
+                    // checkbox later shows it.
+                    textBoxContentVerification.Text = site.site_monitor.textForTestContent;
                 }
                 if (site.site_monitor.useRefresh)
                 {
@@ -98,9 +101,8 @@ namespace WebM
                 splitContainerContentVerification.Panel2Collapsed = false;
                 try
                 {
-                    HttpWebResponse response = (HttpWebResponse)requestManager.createHttpWebRequest(site.siteTitle, this.appSettings, null).GetResponse();
-                    textBoxSiteSource.Text = new StreamReader(response.GetResponseStream()).ReadToEnd();
-                    response.Close();
+                    using (HttpWebResponse response = (HttpWebResponse)requestManager.createHttpWebRequest(site.siteTitle, this.appSettings, null).GetResponse())
+                        textBoxSiteSource.Text = new StreamReader(response.GetResponseStream()).ReadToEnd();
                 }
                 catch (Exception ex)
                 {
@@ -448,7 +450,7 @@ namespace WebM
                 {
                     // With a selection, the typed digit takes the place of the selected text
                     // before the range check.
-                    int value = Convert.ToInt32(textBoxRefreshEvery.Text.Replace(textBoxRefreshEvery.SelectedText, e.KeyChar.ToString()));
+                    int value = Convert.ToInt32(textBoxRefreshEvery.Text.Remove(textBoxRefreshEvery.SelectionStart, textBoxRefreshEvery.SelectionLength).Insert(textBoxRefreshEvery.SelectionStart, e.KeyChar.ToString()));
                     if (value > maxValue)
                     {
                         textBoxRefreshEvery.Text = maxValue.ToString();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Text;
 using Xunit;
 
 namespace WebM.Tests
@@ -29,14 +30,25 @@ namespace WebM.Tests
         public static Settings signedIn()
         {
             Settings s = settings();
-            HttpWebRequest rq = requestManager.createHttpWebRequest("https://www.google.com/accounts/ClientLogin?accountType=HOSTED_OR_GOOGLE&Email="
-                + Uri.EscapeDataString(User) + "&Passwd=" + Uri.EscapeDataString(Password) + "&service=sitemaps&source=test-WebM-1.0", s, null);
-            rq.ContentLength = 0;
+            HttpWebRequest rq = signIn(s, User, Password);
             string[] lines = new StreamReader(rq.GetResponse().GetResponseStream()).ReadToEnd().Split('\n');
             s.setLoginToken(lines[2].Split('=')[1]);
             s.user = User;
             s.isLoggedIn = true;
             return s;
+        }
+
+        // The ClientLogin request as the Connect window sends it: the form posted as the body.
+        public static HttpWebRequest signIn(Settings s, string user, string password)
+        {
+            HttpWebRequest rq = requestManager.createHttpWebRequest("https://www.google.com/accounts/ClientLogin", s, null, "POST");
+            byte[] form = Encoding.UTF8.GetBytes("accountType=HOSTED_OR_GOOGLE&Email=" + Uri.EscapeDataString(user) + "&Passwd="
+                + Uri.EscapeDataString(password) + "&service=sitemaps&source=test-WebM-1.0");
+            rq.ContentType = "application/x-www-form-urlencoded";
+            rq.ContentLength = form.Length;
+            using (Stream body = rq.GetRequestStream())
+                body.Write(form, 0, form.Length);
+            return rq;
         }
 
         // Removes a file a test put on the stand-in's FTP server (a missing one is no error).

@@ -166,6 +166,8 @@ namespace WebM.Tests
             c.Get<CheckBox>("checkBoxSetDefaultUser").Checked = true;
             UI.call(c, "buttonLogin_Click", c, EventArgs.Empty);
             Assert.True(UI.waitFor(() => c.DialogResult == DialogResult.OK));
+            // The password travels in the posted form, not in the URL that servers and proxies log.
+            Assert.DoesNotContain(Internet.Password, c.Get<System.Net.WebRequest>("rq").RequestUri.ToString());
             Assert.Equal(Internet.User, s.user);
             Assert.False(string.IsNullOrEmpty(s.getLoginToken()));
 

@@ -510,6 +510,27 @@ namespace WebM.Tests
 
             analyze("allSitesToolStripMenuItem_Click");
             Assert.Equal("Bad Content", cell("ColumnStatus"));
+
+            // Content verification switched off keeps its text: the dialog shows it again and Save keeps it.
+            t = onModal<FormStatusSettings>(d =>
+            {
+                UI.field<CheckBox>(d, "checkBoxUseContentVerification").Checked = false;
+                UI.call(d, "toolStripButtonSaveStatusSettings_Click", d, EventArgs.Empty);
+                return true;
+            });
+            call("siteMonitoringSettingsToolStripMenuItem_Click");
+            t.Stop();
+            string shown = null;
+            t = onModal<FormStatusSettings>(d =>
+            {
+                shown = UI.field<TextBox>(d, "textBoxContentVerification").Text;
+                UI.call(d, "toolStripButtonSaveStatusSettings_Click", d, EventArgs.Empty);
+                return true;
+            });
+            call("siteMonitoringSettingsToolStripMenuItem_Click");
+            t.Stop();
+            Assert.Equal("Example Widgets", shown);
+            Assert.Equal(new object[] { false, "Example Widgets" }, new object[] { saved().site_monitor.useTestContent, saved().site_monitor.textForTestContent });
         }
 
         // J39-J41: the Settings window saves the log-file, colour and general settings (proxy included) to Settings.ini;
@@ -523,6 +544,7 @@ namespace WebM.Tests
             bool manualAfterBadProxy = true;
             KeyPressEventArgs over = new KeyPressEventArgs('0'), letter = new KeyPressEventArgs('x');
             string capped = null;
+            Exception typing = null;
             Timer t = onModal<FormSettings>(d =>
             {
                 UI.field<CheckBox>(d, "checkBoxUseLogFiles").Checked = true;
@@ -539,7 +561,19 @@ namespace WebM.Tests
                 capped = max.Text;
                 UI.call(d, "textBoxMaxPosition_KeyPress", max, letter);
                 max.Text = "30";
-                UI.field<TextBox>(d, "textBoxWaitBetweenRequests").Text = "0.25";
+                // Typed into the wait box after "0.2": a second decimal point is refused, the digit is taken.
+                TextBox wait = UI.field<TextBox>(d, "textBoxWaitBetweenRequests");
+                wait.Text = "0.2";
+                typing = Record.Exception(() =>
+                {
+                    foreach (char c in ".5")
+                    {
+                        KeyPressEventArgs key = new KeyPressEventArgs(c);
+                        wait.SelectionStart = wait.Text.Length;
+                        UI.call(d, "textBoxRequests_KeyPress", wait, key);
+                        if (!key.Handled) wait.Text += c;
+                    }
+                });
                 UI.field<TextBox>(d, "textBoxRequestTimeout").Text = "soon";
                 UI.field<RadioButton>(d, "radioButtonProxyManual").Checked = true;
                 TextBox proxy = UI.field<TextBox>(d, "textBoxProxyCustom");
@@ -558,6 +592,7 @@ namespace WebM.Tests
                 Assert.Equal(new[] { "1", "12", "SteelBlue", "30", "250", "30000", "1", "127.0.0.1", Internet.ProxyPort },
                     new[] { "Use Log File", "Erase Log File after", "Background Color 1", "Max Wathched Keyword Position", "SleepBR", "Timeout",
                         "Use Manual Proxy", "Proxy Host", "Proxy Port" }.Select(key => Settings.ReadString(ini, "Settings", key, "")));
+                Assert.Null(typing);
                 Assert.Equal("100", capped);
                 Assert.True(over.Handled && letter.Handled);
                 Assert.False(manualAfterBadProxy);

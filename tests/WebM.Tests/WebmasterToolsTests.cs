@@ -98,6 +98,38 @@ namespace WebM.Tests
             }
         }
 
+        // J07: STOP ends the run before the next row: the row on its way is added, the rows after it stay queued.
+        [Fact]
+        public void AddSitesWindowStopLeavesTheQueuedRows()
+        {
+            Settings s = Internet.signedIn();
+            s.sleepBetweenRequests = 1000;
+            try
+            {
+                using (FormAddSites window = new FormAddSites(s))
+                {
+                    window.sitesList = sites(s).Sites;
+                    window.Show();
+                    DataGridView grid = UI.field<DataGridView>(window, "dataGridViewNewSites");
+                    foreach (string title in new[] { "example.net", "other.example" })
+                    {
+                        int row = grid.Rows.Add();
+                        grid.Rows[row].Cells["ColumnTitle"].Value = title;
+                        UI.call(window, "dataGridViewNewSites_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["ColumnTitle"].Index, row));
+                    }
+                    Button add = UI.field<Button>(window, "buttonAddSites");
+                    add.PerformClick();
+                    // The first row's redirect is shown just before the worker's sleep ahead of its add.
+                    Assert.True(UI.waitFor(() => (string)grid.Rows[0].Cells["ColumnMessage"].Value == "Redirected!"));
+                    add.PerformClick();
+                    Assert.True(UI.waitFor(() => add.Text == "ADD"));
+                    Assert.Equal(new[] { Com, Org, Net }, sites(s).Sites.Select(x => x.siteTitle).ToArray());
+                    Assert.Equal(new object[] { "Done!", "" }, new[] { grid.Rows[0].Cells["ColumnMessage"].Value, grid.Rows[1].Cells["ColumnMessage"].Value });
+                }
+            }
+            finally { new SitesManager().deleteSite(s, Net); new SitesManager().deleteSite(s, "http://other.example/"); }
+        }
+
         // J08: the Remove Sites window deletes the ticked site and closes; opened again, REMOVE with nothing ticked
         // sends nothing and leaves it open.
         [Fact]
@@ -128,6 +160,102 @@ namespace WebM.Tests
                 Assert.Equal(new object[] { 1, 2 }, new object[] { closed, list.Items.Count });
             }
             finally { window.Dispose(); new SitesManager().deleteSite(s, Net); }
+        }
+
+        // A proxy in front of the stand-in's that can hold the answers back, so a request is still on its way while the
+        // test acts; counts the bytes sent on while answers are held.
+        sealed class HoldingProxy : IDisposable
+        {
+            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            readonly ManualResetEvent open = new ManualResetEvent(true);
+            public int Port, sentWhileHeld;
+
+            public HoldingProxy()
+            {
+                listener.Start();
+                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            TcpClient client = listener.AcceptTcpClient(), server = new TcpClient("127.0.0.1", int.Parse(Internet.ProxyPort));
+                            pump(client.GetStream(), server.GetStream(), false);
+                            pump(server.GetStream(), client.GetStream(), true);
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            void pump(NetworkStream from, NetworkStream to, bool answers)
+            {
+                new Thread(() =>
+                {
+                    byte[] buffer = new byte[65536];
+                    int n;
+                    try
+                    {
+                        while ((n = from.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            if (answers) open.WaitOne();
+                            else if (!open.WaitOne(0)) Interlocked.Add(ref sentWhileHeld, n);
+                            to.Write(buffer, 0, n);
+                        }
+                    }
+                    catch (Exception) { }
+                    to.Close();
+                }) { IsBackground = true }.Start();
+            }
+
+            public void hold() { open.Reset(); }
+            public void release() { open.Set(); }
+            public void Dispose() { open.Set(); listener.Stop(); }
+        }
+
+        // J08: STOP while a delete is on its way lets it finish: the site the service removed is reported Done and
+        // leaves the list.
+        [Fact]
+        public void RemoveSitesStopLetsTheDeleteOnItsWayFinish()
+        {
+            Settings s = Internet.signedIn();
+            requestManager.getWebmasterToolsRequest(s).AddSite(new Sites(Net, "text/plain"));
+            FormRemoveSites window = new FormRemoveSites(s);
+            window.FormClosing += (o, e) => e.Cancel = true;
+            HoldingProxy proxy = new HoldingProxy();
+            try
+            {
+                window.sitesList = sites(s).Sites;
+                s.proxyPort = proxy.Port.ToString();
+                s.setProxy();
+                // Opens the connection through the holding proxy, which the delete then reuses.
+                sites(s);
+                window.Show();
+                GlacialListView list = UI.field<GlacialListView>(window, "glvRemoveSites");
+                Button remove = UI.field<Button>(window, "buttonRemoveSites");
+                Assert.True(UI.waitFor(() => list.Items.Count == 3));
+                GLVItem net = list.Items.Cast<GLVItem>().Single(i => i.Text == Net);
+                net.CheckState = CheckState.Checked;
+                proxy.hold();
+                remove.PerformClick();
+                Assert.True(UI.waitFor(() => proxy.sentWhileHeld > 0));
+                UI.waitFor(() => false, 1);
+                remove.PerformClick();
+                proxy.release();
+                Assert.True(UI.waitFor(() => remove.Text == "REMOVE"));
+                Assert.Equal(Net, window.sitesRemoved.Single().siteTitle);
+                Assert.DoesNotContain(Net, window.sitesList.Select(x => x.siteTitle));
+                Assert.Equal(2, list.Items.Count);
+            }
+            finally
+            {
+                proxy.Dispose();
+                s.proxyPort = Internet.ProxyPort;
+                s.setProxy();
+                window.Dispose();
+                new SitesManager().deleteSite(s, Net);
+            }
         }
 
         [Fact]
@@ -377,10 +505,7 @@ namespace WebM.Tests
         {
             Settings s = Internet.settings();
             // Connect's request.
-            HttpWebRequest rq = requestManager.createHttpWebRequest("https://www.google.com/accounts/ClientLogin?accountType=HOSTED_OR_GOOGLE&Email="
-                + Uri.EscapeDataString(Internet.User) + "&Passwd=" + Uri.EscapeDataString("not-the-password") + "&service=sitemaps&source=test-WebM-1.0", s, null);
-            rq.ContentType = "application/x-www-form-urlencoded";
-            rq.ContentLength = 0;
+            HttpWebRequest rq = Internet.signIn(s, Internet.User, "not-the-password");
             WebException ex = Assert.Throws<WebException>(() => rq.GetResponse());
             Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)ex.Response).StatusCode);
             ex.Response.Close();

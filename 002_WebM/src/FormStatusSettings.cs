@@ -474,14 +474,12 @@ namespace WebM
         private void comboBoxRefreshEvery_TabIndexChanged(object sender, EventArgs e)
         {
             Settings.refresh selectedSiteRefresh = site.site_monitor.refresh;
-            // This writes the new unit straight onto the site's refresh object, before Save is
-            // pressed. It then clamps the current count to the new unit's maximum, for example 45
-            // minutes switched to hours becomes 24.
-            if (selectedSiteRefresh!=null && selectedSiteRefresh.refreshEvery != Settings.refresh.getRefreshEveryItem(comboBoxRefreshEvery.Text))
+            // The new unit reaches the site only through Save. The current count is clamped to the
+            // new unit's maximum, for example 45 minutes switched to hours becomes 24.
+            if (selectedSiteRefresh!=null)
             {
-                selectedSiteRefresh.refreshEvery = Settings.refresh.getRefreshEveryItem(comboBoxRefreshEvery.Text);
                 int maxValue = 0;
-                switch (selectedSiteRefresh.refreshEvery)
+                switch (Settings.refresh.getRefreshEveryItem(comboBoxRefreshEvery.Text))
                 {
                     case (Settings.refresh.RefreshEvery.minutes): maxValue = 60; break;
                     case (Settings.refresh.RefreshEvery.hours): maxValue = 24; break;

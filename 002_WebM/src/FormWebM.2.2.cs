@@ -152,9 +152,9 @@ namespace WebM
         {
             try
             {
-                // The query text goes into the URL without escaping, and the search is limited to
-                // the current site.
-                followLink("http://www.google.com/#q=" + glvSearchQueries.SelectedItems[0].SubItems[glvSearchQueries.Columns.GetColumnIndex("ColumnQuery")].Text + "+site:" + userSites[currentSiteIndex].siteTitle);
+                // The query text is escaped into the URL, and the search is limited to the
+                // current site.
+                followLink("http://www.google.com/#q=" + Uri.EscapeDataString(glvSearchQueries.SelectedItems[0].SubItems[glvSearchQueries.Columns.GetColumnIndex("ColumnQuery")].Text) + "+site:" + userSites[currentSiteIndex].siteTitle);
             }
             catch (Exception exc)
             {

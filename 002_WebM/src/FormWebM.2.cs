@@ -130,7 +130,9 @@ namespace WebM
             {
                 // Only grows the column; a narrower subitem never shrinks it. Exceptions, such as
                 // a missing image, are swallowed.
-                SizeF subItemSize = glvSites.CreateGraphics().MeasureString(item.Text, glvSites.Font);
+                SizeF subItemSize;
+                using (Graphics g = glvSites.CreateGraphics())
+                    subItemSize = g.MeasureString(item.Text, glvSites.Font);
                 if (subItemSize.Width + item.Image.Width + 10 > glvSites.Columns["ColumnSites"].Width)
                     glvSites.Columns["ColumnSites"].Width = Convert.ToInt32(subItemSize.Width) + item.Image.Width + 10;
             }
@@ -307,7 +309,7 @@ namespace WebM
                 if (getGLVItem(glvSites, site.siteTitle) != null)
                 {
                     // Marked initialized before the work starts, then code 3 selects it on the UI
-                    // thread.
+                    // thread; a cancelled run clears the mark again below.
                     site.site_initialized = true;
                     bw_InitializeSites.ReportProgress(3, site);
 
@@ -331,6 +333,7 @@ namespace WebM
                             site.writeSiteInfo(appSettings);
                         }
                     }
+                    if (bw_InitializeSites.CancellationPending) site.site_initialized = false;
 
                     // The final icon is always reported, even when cancelled after code 3.
                     if (site.isVerified)

@@ -156,6 +156,7 @@ namespace WebM
                                 }
                     }
                 }
+                reader.Close();
                 // latestVersion starts as the running version, so an answer without latest_version
                 // compares equal and offers no update. An empty or missing downloadlink also
                 // suppresses the offer.
@@ -1097,8 +1098,8 @@ namespace WebM
         private void textBoxStartsWithSite_KeyDown(object sender, KeyEventArgs e)
         {
             TextBox tb = (TextBox)sender;
-            // Unlike KeyPress, this has no guard for currentSiteIndex == -1, so it relies on the
-            // box only being usable while a site is selected.
+            // With no site selected there is no title to keep (KeyPress swallows typed keys).
+            if (currentSiteIndex == -1) return;
             string siteTitle = userSites[currentSiteIndex].siteTitle;
             // Delete is blocked at positions inside the title, and Backspace is blocked up to and
             // including the title's end. Example: for a 10-character title, Backspace at 10 is

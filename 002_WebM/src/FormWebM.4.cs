@@ -222,9 +222,9 @@ namespace WebM
                     case siteInitType.all:
                         {
                             this.bw_InitializeSite.ReportProgress(0);
-                            // The flag is set before any loading starts. A second "all" run for
-                            // the same site, or a cancelled run, will therefore not load again
-                            // until something resets it to false, as buttonVerify_Click does.
+                            // The flag is set before any loading starts, so a second "all" run
+                            // for the same site does not load again until something resets it to
+                            // false, as buttonVerify_Click does; a cancelled run resets it below.
                             if (!site.site_initialized)
                             {
                                 site.site_initialized = true;
@@ -245,9 +245,10 @@ namespace WebM
                                     }
                                     // Sent after the ranking step, so the verified icon in the
                                     // list updates only at the end of the whole "all" sequence.
-                                    if (site.isVerified) this.bw_InitializeSite.ReportProgress(-1);
-                                    else this.bw_InitializeSite.ReportProgress(-2);
+                                    if (site.isVerified) this.bw_InitializeSite.ReportProgress(-1, site);
+                                    else this.bw_InitializeSite.ReportProgress(-2, site);
                                 }
+                                if (bw_InitializeSite.CancellationPending) site.site_initialized = false;
                             }
                             break;
                         }
@@ -317,9 +318,9 @@ namespace WebM
         /// Decodes the progress protocol used by the worker. A call with no user state shows a
         /// panel: 0 shows site info and clears the webmaster tabs, 1 shows ranking, 2 to 6 show
         /// sitemaps, search queries, links, keywords and diagnostics. A call with a string sets
-        /// that panel's status text. -1 and -2 mark the site as verified or not verified in the
-        /// site list. Exceptions are swallowed, so a bad index or a missing item leaves the display
-        /// unchanged.
+        /// that panel's status text. -1 and -2, sent with the site, mark the site as verified or
+        /// not verified in the site list. Exceptions are swallowed, so a bad index or a missing
+        /// item leaves the display unchanged.
         /// </summary>
         private void bw_InitializeSite_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
@@ -600,8 +601,11 @@ namespace WebM
 
                 Cursor.Current = Cursors.Default;
             }
-            catch
-            { }
+            catch (Exception exc)
+            {
+                Cursor.Current = Cursors.Default;
+                addMessage("Verification Error: " + exc.Message);
+            }
         }
 
         private void buttonSaveFTPSettingsClick(object sender, EventArgs e)
@@ -833,12 +837,11 @@ namespace WebM
         }
 
         /// <summary>
-        /// Also opens the "nodata" placeholder, since its Tag is not null, and the cast in
-        /// openMessage then throws.
+        /// Opens only rows holding a message, not the "nodata" placeholder.
         /// </summary>
         private void glvMessages_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (this.glvMessages.GetItemAt(e.X, e.Y) != null && this.glvMessages.GetItemAt(e.X, e.Y).Tag != null)
+            if (this.glvMessages.GetItemAt(e.X, e.Y) != null && this.glvMessages.GetItemAt(e.X, e.Y).Tag is MessagesClass.MessageStruct)
                 this.openMessage(this.glvMessages.GetItemAt(e.X, e.Y));
         }
 
@@ -882,7 +885,7 @@ namespace WebM
 
         private void glvMessages_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return && glvMessages.SelectedItems.Count == 1)
+            if (e.KeyCode == Keys.Return && glvMessages.SelectedItems.Count == 1 && glvMessages.SelectedItems[0].Tag is MessagesClass.MessageStruct)
             {
                 this.openMessage(glvMessages.SelectedItems[0]);
             }

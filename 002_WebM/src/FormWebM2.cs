@@ -158,12 +158,14 @@ namespace WebM
         {
             if (e.Item.Selected || e.Item.Pressed)
             {
-                e.Graphics.FillRectangle(new SolidBrush(appSettings.ColorBackground3), e.Item.ContentRectangle);
+                using (SolidBrush brush = new SolidBrush(appSettings.ColorBackground3))
+                    e.Graphics.FillRectangle(brush, e.Item.ContentRectangle);
                 e.Item.ForeColor = appSettings.ColorText3;
             }
             else
             {
-                e.Graphics.FillRectangle(new SolidBrush(appSettings.ColorBackground1), e.Item.ContentRectangle);
+                using (SolidBrush brush = new SolidBrush(appSettings.ColorBackground1))
+                    e.Graphics.FillRectangle(brush, e.Item.ContentRectangle);
                 e.Item.ForeColor = appSettings.ColorText1;
             }
         }
@@ -408,15 +410,14 @@ namespace WebM
             try
             {
                 HttpWebRequest req = requestManager.createHttpWebRequest("http://licensing.example/advert.php", appSettings, null);
-                WebResponse WResponse = req.GetResponse();
-                XmlReader reader = XmlReader.Create(WResponse.GetResponseStream());
-
-                HttpWebRequest reqImg = requestManager.createHttpWebRequest(xmlHelp.readValueForNextStringElement(reader, "image"), appSettings, null);
-                WebResponse WImgResponse = reqImg.GetResponse();
-                pictureBoxAdvertisement.Image = Image.FromStream(WImgResponse.GetResponseStream());
-                pictureBoxAdvertisement.Tag = xmlHelp.readValueForNextStringElement(reader, "link");
-
-                WResponse.Close();
+                using (WebResponse WResponse = req.GetResponse())
+                using (XmlReader reader = XmlReader.Create(WResponse.GetResponseStream()))
+                {
+                    HttpWebRequest reqImg = requestManager.createHttpWebRequest(xmlHelp.readValueForNextStringElement(reader, "image"), appSettings, null);
+                    WebResponse WImgResponse = reqImg.GetResponse();
+                    pictureBoxAdvertisement.Image = Image.FromStream(WImgResponse.GetResponseStream());
+                    pictureBoxAdvertisement.Tag = xmlHelp.readValueForNextStringElement(reader, "link");
+                }
             }
             catch
             {
@@ -437,12 +438,12 @@ namespace WebM
                     scaleHeight = sourcePictureBox.Height;
                     scaleWidth = (scaleHeight * sourcePictureBox.Image.Width) / sourcePictureBox.Image.Height;
                     if (scaleWidth <= sourcePictureBox.Width)
-                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle(sourcePictureBox.Location.X + (sourcePictureBox.Width - scaleWidth) / 2, sourcePictureBox.Location.Y, scaleWidth, scaleHeight));
+                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle((sourcePictureBox.Width - scaleWidth) / 2, 0, scaleWidth, scaleHeight));
                     else
                     {
                         scaleWidth = sourcePictureBox.Width;
                         scaleHeight = (scaleWidth * sourcePictureBox.Image.Height) / sourcePictureBox.Image.Width;
-                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle(sourcePictureBox.Location.X, sourcePictureBox.Location.Y + (sourcePictureBox.Height - scaleHeight) / 2, scaleWidth, scaleHeight));
+                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle(0, (sourcePictureBox.Height - scaleHeight) / 2, scaleWidth, scaleHeight));
                     }
                 }
                 else
@@ -450,12 +451,12 @@ namespace WebM
                     scaleWidth = sourcePictureBox.Width;
                     scaleHeight = (scaleWidth * sourcePictureBox.Image.Height) / sourcePictureBox.Image.Width;
                     if (scaleHeight <= sourcePictureBox.Height)
-                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle(sourcePictureBox.Location.X, sourcePictureBox.Location.Y + (sourcePictureBox.Height - scaleHeight) / 2, scaleWidth, scaleHeight));
+                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle(0, (sourcePictureBox.Height - scaleHeight) / 2, scaleWidth, scaleHeight));
                     else
                     {
                         scaleHeight = sourcePictureBox.Height;
                         scaleWidth = (scaleHeight * sourcePictureBox.Image.Width) / sourcePictureBox.Image.Height;
-                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle(sourcePictureBox.Location.X + (sourcePictureBox.Width - scaleWidth) / 2, sourcePictureBox.Location.Y, scaleWidth, scaleHeight));
+                        e.Graphics.DrawImage(sourcePictureBox.Image, new Rectangle((sourcePictureBox.Width - scaleWidth) / 2, 0, scaleWidth, scaleHeight));
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -143,6 +144,37 @@ namespace WebM.Tests
             finally { end(f); }
         }
 
+        // J04: with the service unreachable, Refresh List shows the error and gives the menus back.
+        [Fact]
+        public void RefreshListWithTheServiceUnreachableShowsTheErrorAndUnblocks()
+        {
+            FormWebM f = start(true);
+            Settings s = f.Get<Settings>("appSettings");
+            System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            closed.Start();
+            s.proxyPort = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port.ToString();
+            closed.Stop();
+            s.setProxy();
+            Timer guard = closeModalAfter(0, DialogResult.Cancel);
+            try
+            {
+                f.Get<ToolStripMenuItem>("refreshListToolStripMenuItem").PerformClick();
+                Assert.True(UI.waitFor(() => !f.Get<BackgroundWorker>("bw_getSites").IsBusy, 60));
+                UI.waitFor(() => false, 1);
+                Assert.Contains("Get Sites Error", messages(f));
+                Assert.False(f.Get<loading>("loadingSiteInfo").Visible);
+                Assert.True(f.Get<ComboBox>("comboBoxSitesShown").Enabled);
+                Assert.True(f.Get<ToolStripMenuItem>("sitesToolStripMenuItem").Enabled);
+            }
+            finally
+            {
+                guard.Dispose();
+                s.proxyPort = Internet.ProxyPort;
+                s.setProxy();
+                end(f);
+            }
+        }
+
         [Fact]
         public void SignInWindowChecksTheUserShowsAWrongPasswordAndRemembersTheDefaultUser()
         {
@@ -211,6 +243,36 @@ namespace WebM.Tests
             finally { end(f); }
         }
 
+        // J06: a site's load marks its verified state in the sites list; a load cancelled on the loading panel runs
+        // again when the site is selected again.
+        [Fact]
+        public void SiteLoadMarksItsStateInTheListAndACancelledLoadRunsAgain()
+        {
+            FormWebM f = start(true);
+            try
+            {
+                // The icons are blank placeholders: the verified one is made red to be told apart.
+                ImageList icons = f.Get<ImageList>("imageListWebM16");
+                Bitmap red = new Bitmap(16, 16);
+                using (Graphics g = Graphics.FromImage(red))
+                    g.Clear(Color.Red);
+                icons.Images[icons.Images.IndexOfKey("verified")] = red;
+
+                select(f, Org, wait: false);
+                UI.call(f, "loadingSiteInfo_onCancel", f, EventArgs.Empty);
+                Assert.True(UI.waitFor(() => !f.Get<BackgroundWorker>("bw_InitializeSite").IsBusy && !f.Get<loading>("loadingSiteInfo").Visible, 60));
+                Assert.DoesNotContain(rows(f.Get<GlacialListView>("glvKeywords")), r => r.StartsWith("club |"));
+
+                select(f, Com);
+                select(f, Org);
+                Assert.Contains(rows(f.Get<GlacialListView>("glvKeywords")), r => r.StartsWith("club |"));
+                GlacialListView list = f.Get<GlacialListView>("glvSites");
+                Bitmap icon = (Bitmap)row(f, Org).SubItems[list.Columns.GetColumnIndex("ColumnSites")].Image;
+                Assert.Equal(Color.Red.ToArgb(), icon.GetPixel(8, 8).ToArgb());
+            }
+            finally { end(f); }
+        }
+
         [Fact]
         public void SitesListFiltersSearchesSortsAndSwitchesWorkArea()
         {
@@ -247,6 +309,9 @@ namespace WebM.Tests
                 f.Get<ToolStripButton>("toolStripButtonSitemapGenerator").PerformClick();
                 Assert.True(f.Get<TabControl>("tabControlSitemapGenerator").Visible);
                 Assert.False(f.Get<TabControl>("tabControlWebmasterTools").Visible);
+                // No site is selected: a key in the start address box is no error.
+                Assert.Equal(-1, f.currentSiteIndex);
+                UI.call(f, "textBoxStartsWithSite_KeyDown", f.Get<TextBox>("textBoxStartUrl"), new KeyEventArgs(Keys.Delete));
                 f.Get<ToolStripButton>("toolStripButtonSiteMonitoring").PerformClick();
                 Assert.True(f.Get<SplitContainer>("splitContainerSiteMonitoring").Visible);
                 Assert.False(f.Get<TabControl>("tabControlSitemapGenerator").Visible);
@@ -283,6 +348,46 @@ namespace WebM.Tests
                 Assert.Equal("", f.userSites.messages[m.id].id);
                 Assert.DoesNotContain(item, f.Get<ToolStripMenuItem>("userMessagesToolStripMenuItem").DropDownItems.OfType<ToolStripMenuItem>());
                 Assert.DoesNotContain(requestManager.getMessagesUsingAPI(f.Get<Settings>("appSettings")).messages, x => x.id == m.id);
+
+                // The Dashboard's list: with the site's messages deleted it shows a placeholder row, which a
+                // double-click or Return leaves alone.
+                select(f, Org);
+                GlacialListView list = f.Get<GlacialListView>("glvMessages");
+                UI.call(f, "deleteAllMessagesToolStripMenuItem_Click", f, EventArgs.Empty);
+                GLVItem none = Assert.Single(list.Items.Cast<GLVItem>());
+                Assert.Equal("nodata", none.Tag);
+                Rectangle cell = list.GetSubItemRect(1, none);
+                Assert.Same(none, list.GetItemAt(cell.X + 2, cell.Y + 2));
+                UI.call(f, "glvMessages_MouseDoubleClick", list, new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
+                none.Selected = true;
+                UI.call(f, "glvMessages_KeyDown", list, new KeyEventArgs(Keys.Return));
+                Assert.Same(none, Assert.Single(list.Items.Cast<GLVItem>()));
+            }
+            finally { end(f); }
+        }
+
+        // The demo's advertisement is scaled into its box from the box's own corner, wherever the box sits.
+        [Fact]
+        public void AdvertisementIsDrawnInsideItsBoxWhereverItSits()
+        {
+            FormWebM f = start(false);
+            try
+            {
+                PictureBox box = f.Get<PictureBox>("pictureBoxAdvertisement");
+                box.Dock = DockStyle.None;
+                box.Location = new Point(20, 10);
+                box.Size = new Size(200, 50);
+                Bitmap red = new Bitmap(40, 10);
+                using (Graphics g = Graphics.FromImage(red))
+                    g.Clear(Color.Red);
+                box.Image = red;
+                using (Bitmap shown = new Bitmap(box.Width, box.Height))
+                using (Graphics g = Graphics.FromImage(shown))
+                {
+                    UI.call(f, "pictureBoxAdvertisement_Paint", box, new PaintEventArgs(g, box.ClientRectangle));
+                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(5, 5).ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(195, 45).ToArgb());
+                }
             }
             finally { end(f); }
         }

@@ -542,7 +542,7 @@ namespace WebM
                         {
                             // With a selection, the value is checked as it would read after the
                             // selected text is replaced by the key.
-                            int tmp = Convert.ToInt32(tstbTimeSelected.Text.Replace(tstbTimeSelected.SelectedText, e.KeyChar.ToString()));
+                            int tmp = Convert.ToInt32(tstbTimeSelected.Text.Remove(tstbTimeSelected.SelectionStart, tstbTimeSelected.SelectionLength).Insert(tstbTimeSelected.SelectionStart, e.KeyChar.ToString()));
                             if (tmp > maxValue)
                             {
                                 tstbTimeSelected.Text = maxValue.ToString();
@@ -616,7 +616,7 @@ namespace WebM
                         {
                             // The value after the selection is replaced is checked against the
                             // same limit.
-                            int tmp = Convert.ToInt32(tstbTimeAll.Text.Replace(tstbTimeAll.SelectedText, e.KeyChar.ToString()));
+                            int tmp = Convert.ToInt32(tstbTimeAll.Text.Remove(tstbTimeAll.SelectionStart, tstbTimeAll.SelectionLength).Insert(tstbTimeAll.SelectionStart, e.KeyChar.ToString()));
                             if (tmp > maxValue)
                             {
                                 tstbTimeAll.Text = maxValue.ToString();

@@ -251,6 +251,9 @@ namespace WebM
             glvSiteMonitoring.Refresh();
         }
 
+        // The bold font of the site titles in the response log, made once and disposed with the form.
+        private Font siteTitleFont;
+
         /// <summary>
         /// Analyses a site for a specific analyze type and reports the progress for each site that is being analyzed.
         /// </summary>
@@ -272,8 +275,9 @@ namespace WebM
 
                 // The bold blue title starts this site's block in the response log. The plain
                 // newline after analysis ends it.
+                if (siteTitleFont == null) siteTitleFont = new Font(this.rtbSiteMonitoringRespText.Font, FontStyle.Bold);
                 this.rtbSiteMonitoringRespText.Invoke(this.writeToRTBD, new object[] { site.siteTitle + Environment.NewLine, true,
-                        Color.Linen, Color.Blue, new Font(this.rtbSiteMonitoringRespText.Font, FontStyle.Bold)});
+                        Color.Linen, Color.Blue, siteTitleFont});
 
                 // Responses and exceptions from the analysis arrive through writeWebResponses,
                 // which marshals them to the UI.
@@ -291,7 +295,10 @@ namespace WebM
 
                 Application.DoEvents();
             }
-            catch { }
+            catch (Exception er)
+            {
+                LogFile.writeLogFile(er, "Site Monitoring for Site " + site.siteTitle);
+            }
         }
 
         #endregion Site Monitoring WorkerThread Related Methods
@@ -544,6 +551,8 @@ namespace WebM
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && siteTitleFont != null)
+                siteTitleFont.Dispose();
         }
 
         #endregion Dispose method

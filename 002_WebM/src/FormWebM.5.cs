@@ -18,6 +18,9 @@ namespace WebM
     {
         #region Keyword Watcher
 
+        // The site whose keywords bw_refreshKeywordWatcher is refreshing.
+        private SiteClass keywordWatcherSite;
+
         /// <summary>
         /// add new item to Keyword Watcher GLV
         /// </summary>
@@ -233,7 +236,10 @@ namespace WebM
             // When the worker is already busy, the menu items have still been switched to the
             // running state and the rows stay deselected. Nothing is queued.
             if (!bw_refreshKeywordWatcher.IsBusy)
+            {
+                keywordWatcherSite = userSites[currentSiteIndex];
                 bw_refreshKeywordWatcher.RunWorkerAsync(items);
+            }
         }
 
         /// <summary>
@@ -277,10 +283,9 @@ namespace WebM
                     // update the row, and 2 restores the row colours.
                     bw_refreshKeywordWatcher.ReportProgress(0, item);   //color item that is being refreshed
 
-                    // The site is read on every pass from currentSiteIndex, so it is the site
-                    // selected at that moment, not the one that was selected when the refresh
-                    // started.
-                    SiteClass site = userSites[currentSiteIndex];
+                    // The site is the one selected when the refresh started, so switching the
+                    // selected site meanwhile does not move the refresh to another site.
+                    SiteClass site = keywordWatcherSite;
                     string keyword = item.SubItems[glvKeywordWatcher.Columns.GetColumnIndex("ColumnKeyword")].Text;
                     try
                     {
@@ -358,7 +363,7 @@ namespace WebM
         {
             try
             {
-                userSites[currentSiteIndex].writeSiteWatchedKeywordsInfo(appSettings);
+                keywordWatcherSite.writeSiteWatchedKeywordsInfo(appSettings);
 
                 cancelRefreshKeywordsToolStripMenuItem.Enabled = false;
                 refreshAllKeywordsToolStripMenuItem.Enabled = true;
@@ -386,21 +391,21 @@ namespace WebM
 
             if (site.site_alexaRank.hasRank)
             {
-                // Ranks of 1000 and up use the "000,000" format, which pads with zeros, so 1234
-                // shows as "001,234". Smaller ranks are printed as they are.
+                // Ranks of 1000 and up get a thousands separator, so 1234 shows as "1,234".
+                // Smaller ranks are printed as they are.
                 if (site.site_alexaRank.rank >= 1000)
-                    labelAlexaRankValue.Text = site.site_alexaRank.rank.ToString("000,000");
+                    labelAlexaRankValue.Text = site.site_alexaRank.rank.ToString("#,##0");
                 else labelAlexaRankValue.Text = site.site_alexaRank.rank.ToString();
 
                 if (site.site_alexaRank.decrease)
                 {
                     pictureBoxAlexaRank.Image = imageListWebM32.Images["down"];
-                    toolTip1.SetToolTip(pictureBoxAlexaRank, site.site_alexaRank.delta.ToString("000,000"));
+                    toolTip1.SetToolTip(pictureBoxAlexaRank, site.site_alexaRank.delta.ToString("#,##0"));
                 }
                 else if (site.site_alexaRank.increase)
                 {
                     pictureBoxAlexaRank.Image = imageListWebM32.Images["up"];
-                    toolTip1.SetToolTip(pictureBoxAlexaRank, site.site_alexaRank.delta.ToString("000,000"));
+                    toolTip1.SetToolTip(pictureBoxAlexaRank, site.site_alexaRank.delta.ToString("#,##0"));
                 }
                 else
                 {
@@ -413,18 +418,18 @@ namespace WebM
             if (site.site_competeRank.hasRank)
             {
                 if (site.site_competeRank.rank >= 1000)
-                    labelCompeteRankValue.Text = site.site_competeRank.rank.ToString("000,000");
+                    labelCompeteRankValue.Text = site.site_competeRank.rank.ToString("#,##0");
                 else labelCompeteRankValue.Text = site.site_competeRank.rank.ToString();
 
                 if (site.site_competeRank.decrease)
                 {
                     pictureBoxCompeteRank.Image = imageListWebM32.Images["down"];
-                    toolTip1.SetToolTip(pictureBoxCompeteRank, site.site_competeRank.delta.ToString("000,000"));
+                    toolTip1.SetToolTip(pictureBoxCompeteRank, site.site_competeRank.delta.ToString("#,##0"));
                 }
                 else if (site.site_competeRank.increase)
                 {
                     pictureBoxCompeteRank.Image = imageListWebM32.Images["up"];
-                    toolTip1.SetToolTip(pictureBoxCompeteRank, site.site_competeRank.delta.ToString("000,000"));
+                    toolTip1.SetToolTip(pictureBoxCompeteRank, site.site_competeRank.delta.ToString("#,##0"));
                 }
                 else
                 {
@@ -633,9 +638,8 @@ namespace WebM
                     }
 
                     //upload sitemap file
-                    StreamReader sr = new StreamReader(textBoxSitemapPath.Text);
-                    serverClass.uploadXmlFile(appSettings, serverClass.fileFolderPath + "/" + fileName, sr.ReadToEnd(), overwrite);
-                    sr.Close();
+                    using (StreamReader sr = new StreamReader(textBoxSitemapPath.Text))
+                        serverClass.uploadXmlFile(appSettings, serverClass.fileFolderPath + "/" + fileName, sr.ReadToEnd(), overwrite);
                 }
 
                 // The submit happens whether or not a file was uploaded. The URL given is

@@ -264,8 +264,10 @@ namespace WebM
                 {
                     followLink(glvSitemaps.SelectedItems[0].SubItems[glvSitemaps.Columns.GetColumnIndex("ColumnSitemap")].Text);
                 }
-                catch
-                { }
+                catch (Exception exc)
+                {
+                    LogFile.writeLogFile(exc, "Open link from Sitemaps in browser");
+                }
             }
             else if (e.KeyCode == Keys.Delete)
             {

@@ -436,6 +436,11 @@ namespace WebM.Tests
             Assert.Equal("Good", cell("ColumnStatus"));
             filter.Text = "With Error Status";
             Assert.Equal(0, monitored.ItemHeight);
+
+            // A site gone from the account loses its row when the list is shown again.
+            form.userSites.Sites.Remove(site);
+            filter.Text = "All";
+            Assert.DoesNotContain(Org, glv("glvSiteMonitoring").Items.Cast<GLVItem>().Select(i => i.Text));
         }
 
         // J35: the bulk options switch refresh and history on/off and set the refresh time (capped for the unit, seconds
@@ -618,6 +623,22 @@ namespace WebM.Tests
             foreach (KeywordsWatcherClass.WKeywordClass k in new[] { site.site_watchedKeywords["composting"], saved().site_watchedKeywords["composting"] })
                 Assert.Equal(new[] { 1, 1, -2 }, new[] { k.GooglePosition, k.BingPosition, k.YahooPosition });
             Assert.Equal(2, glv("glvKeywordWatcher").Items.Count);
+        }
+
+        // J17: Refresh All keeps to the site it started on when another site is selected while it runs.
+        [Fact]
+        public void KeywordRefreshKeepsToItsSiteWhenAnotherIsSelected()
+        {
+            select(Org);
+            KeywordsWatcherClass.WKeywordClass watched = new KeywordsWatcherClass.WKeywordClass("composting");
+            watched.GooglePosition = watched.YahooPosition = watched.BingPosition = watched.AskPosition = watched.AOLPosition = 0;
+            site.site_watchedKeywords.watchedKeywords.Add(watched);
+            UI.call(form, "paintGLVKeywordWatcher");
+            call("refreshAllKeywordsToolStripMenuItem_Click");
+            select(form.userSites[1].siteTitle);
+            Assert.True(UI.waitFor(() => idle("bw_refreshKeywordWatcher"), 90));
+            foreach (KeywordsWatcherClass.WKeywordClass k in new[] { watched, saved().site_watchedKeywords["composting"] })
+                Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new[] { k.GooglePosition, k.YahooPosition, k.BingPosition, k.AskPosition, k.AOLPosition });
         }
     }
 }

@@ -151,31 +151,36 @@ namespace WebM
                         if (maxDepth < 0) tspbScanDepth.Visible = false; else tspbScanDepth.Visible = true;
 
                         // Converts the time limit to milliseconds for the timer. For example, 2
-                        // minutes gives 60000 * 2 = 120000. An unknown unit leaves 0.
-                        int maxCount = 0;
+                        // minutes gives 60000 * 2 = 120000. An unknown unit leaves 0. A long count
+                        // keeps 25 days or more from overflowing.
+                        long maxCount = 0;
                         try
                         {
                             switch (Settings.refresh.getRefreshEveryItem(comboBoxMaxTime.Text))
                             {
-                                case Settings.refresh.RefreshEvery.seconds: maxCount = 1000 * maxTime; break;
-                                case Settings.refresh.RefreshEvery.minutes: maxCount = 60000 * maxTime; break;
-                                case Settings.refresh.RefreshEvery.hours: maxCount = 3600000 * maxTime; break;
-                                case Settings.refresh.RefreshEvery.days: maxCount = 86400000 * maxTime; break;
+                                case Settings.refresh.RefreshEvery.seconds: maxCount = 1000L * maxTime; break;
+                                case Settings.refresh.RefreshEvery.minutes: maxCount = 60000L * maxTime; break;
+                                case Settings.refresh.RefreshEvery.hours: maxCount = 3600000L * maxTime; break;
+                                case Settings.refresh.RefreshEvery.days: maxCount = 86400000L * maxTime; break;
                                 default: maxCount = 0; break;
                             }
                         }
                         catch { }
 
                         DateTime now = DateTime.Now;
-                        // The timer is only created when there is a positive time limit. Without
-                        // one, the time Tag gets equal start and end times, which setTimeElapsed
-                        // reads as "no limit".
-                        if (maxTime > 0)
+                        // The timer is only created when there is a positive time limit in a known
+                        // unit. Without one, the time Tag gets equal start and end times, which
+                        // setTimeElapsed reads as "no limit". A limit longer than a timer can wait
+                        // (int.MaxValue ms, about 24.8 days) is kept by setTimeElapsed alone.
+                        if (maxCount > 0)
                         {
-                            System.Timers.Timer tm = new System.Timers.Timer();
-                            tm.Interval = maxCount;
-                            tm.Elapsed += new ElapsedEventHandler(tm_Tick);
-                            tm.Start();
+                            if (maxCount <= int.MaxValue)
+                            {
+                                scanTimer = new System.Timers.Timer();
+                                scanTimer.Interval = maxCount;
+                                scanTimer.Elapsed += new ElapsedEventHandler(tm_Tick);
+                                scanTimer.Start();
+                            }
 
                             tspbScanTime.Visible = true;
                             tspbScanTime.Tag = new DateTime[] { now, now.AddMilliseconds(maxCount) };
@@ -401,6 +406,13 @@ namespace WebM
 
             stopScan = false;
             scanBWThread = null;
+
+            // The time limit's timer ends with its scan, so it cannot stop a later one.
+            if (scanTimer != null)
+            {
+                scanTimer.Dispose();
+                scanTimer = null;
+            }
         }
 
 
@@ -520,6 +532,11 @@ namespace WebM
         }
 
         /// <summary>
+        /// The timer of the running scan's time limit, null when there is none.
+        /// </summary>
+        private System.Timers.Timer scanTimer;
+
+        /// <summary>
         /// System.Timers.Timer raises Elapsed on a pool thread. The handler re-invokes itself on
         /// the form's thread, and only there does it set the flags and stop the timer, so the limit
         /// fires once.
@@ -604,7 +621,7 @@ namespace WebM
                                     else
                                     {
                                         if (resValue != null)
-                                            tvSitemapLinks.Invoke(changeImageForTVNode, new object[] { tn, urlSplitted[j] + "/", true });
+                                            tvSitemapLinks.Invoke(changeImageForTVNode, new object[] { tn.Nodes.Find(urlSplitted[j] + "/", false)[0], urlSplitted[j] + "/", true });
                                     }
 
                                     tn = tn.Nodes.Find(urlSplitted[j] + "/", false)[0];

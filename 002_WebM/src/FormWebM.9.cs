@@ -165,9 +165,8 @@ namespace WebM
 				}
 				else if (textBoxMaxDepth.SelectedText.Length > 0)
 				{
-					// Replace substitutes every occurrence of the selected text, not only the
-					// selected span.
-					depth = Convert.ToInt32(textBoxMaxDepth.Text.Replace(textBoxMaxDepth.SelectedText, e.KeyChar.ToString()));
+					// Only the selected span is replaced by the key.
+					depth = Convert.ToInt32(textBoxMaxDepth.Text.Remove(textBoxMaxDepth.SelectionStart, textBoxMaxDepth.SelectionLength).Insert(textBoxMaxDepth.SelectionStart, e.KeyChar.ToString()));
 							
 					if (depth > 100)
 					{
@@ -219,7 +218,7 @@ namespace WebM
 				}
 				else if (textBoxMaxLinks.SelectedText.Length > 0)
 				{
-					linksCount = Convert.ToInt32(textBoxMaxLinks.Text.Replace(textBoxMaxLinks.SelectedText, e.KeyChar.ToString()));
+					linksCount = Convert.ToInt32(textBoxMaxLinks.Text.Remove(textBoxMaxLinks.SelectionStart, textBoxMaxLinks.SelectionLength).Insert(textBoxMaxLinks.SelectionStart, e.KeyChar.ToString()));
 
 					if (linksCount > 50000)
 					{
@@ -297,7 +296,7 @@ namespace WebM
 				else if (textBoxMaxTime.SelectedText.Length > 0)
 				{
 					int tmpTime;
-					tmpTime = Convert.ToInt32(textBoxMaxTime.Text.Replace(textBoxMaxTime.SelectedText, e.KeyChar.ToString()));
+					tmpTime = Convert.ToInt32(textBoxMaxTime.Text.Remove(textBoxMaxTime.SelectionStart, textBoxMaxTime.SelectionLength).Insert(textBoxMaxTime.SelectionStart, e.KeyChar.ToString()));
 					if (tmpTime > timeCount)
 					{
 						textBoxMaxTime.Text = timeCount.ToString();
@@ -554,12 +553,11 @@ namespace WebM
 					
 								// The upload content is regenerated from the grid into the temp
 								// file rather than taken from a saved file.
-								StreamReader sr = new StreamReader(writeXmlToWbSitemapLinks());
-								if (s.uploadXmlFile(appSettings, s.fileFolderPath + "/" + fi.inpute + ".xml", sr.ReadToEnd(), overwrite).isGood)
-									addMessage("Sitemap " + fi.inpute + ".xml was uploaded to " + s.fileFolderPath);
-								else
-									addMessage("Sitemap " + fi.inpute + ".xml was not uploaded to " + s.fileFolderPath);						
-								sr.Close();
+								using (StreamReader sr = new StreamReader(writeXmlToWbSitemapLinks()))
+									if (s.uploadXmlFile(appSettings, s.fileFolderPath + "/" + fi.inpute + ".xml", sr.ReadToEnd(), overwrite).isGood)
+										addMessage("Sitemap " + fi.inpute + ".xml was uploaded to " + s.fileFolderPath);
+									else
+										addMessage("Sitemap " + fi.inpute + ".xml was not uploaded to " + s.fileFolderPath);						
 								
 								buttonUploadSitemapToFTP.Tag = (object)(site.siteTitle + s.fileFolderPath + "/" + fi.inpute + ".xml");
 							}
@@ -617,12 +615,11 @@ namespace WebM
 										return;
 								}
 					
-								StreamReader sr = new StreamReader(writeXmlToWbSitemapLinks());
-								if (s.uploadXmlFile(appSettings, s.fileFolderPath + "/" + sFtpFilenameWithoutExtensions, sr.ReadToEnd(), overwrite).isGood)
-									addMessage("Sitemap " + sFtpFilenameWithoutExtensions + " was uploaded to " + s.fileFolderPath);
-								else
-									addMessage("Sitemap " + sFtpFilenameWithoutExtensions + " was not uploaded to " + s.fileFolderPath);						
-								sr.Close();
+								using (StreamReader sr = new StreamReader(writeXmlToWbSitemapLinks()))
+									if (s.uploadXmlFile(appSettings, s.fileFolderPath + "/" + sFtpFilenameWithoutExtensions, sr.ReadToEnd(), overwrite).isGood)
+										addMessage("Sitemap " + sFtpFilenameWithoutExtensions + " was uploaded to " + s.fileFolderPath);
+									else
+										addMessage("Sitemap " + sFtpFilenameWithoutExtensions + " was not uploaded to " + s.fileFolderPath);						
 								
 								buttonUploadSitemapToFTP.Tag = (object)(site.siteTitle + s.fileFolderPath + "/" + sFtpFilenameWithoutExtensions);
 								
@@ -700,12 +697,9 @@ namespace WebM
 			dgvr = getDgvSitemapLinksRow(item.SubItems[glvSitemapLinks.Columns.GetColumnIndex("ColumnLinks")].Text);
 			if (dgvr == null)
 			{
-				dgvSitemapLinks.Rows.Add();	
-				// After Rows.Add the grid's last row is the always-present new-row placeholder
-				// when AllowUserToAddRows is on, so the added row sits at Count - 2. When the
-				// 50000 cap turns AllowUserToAddRows off, the last real row is at Count - 1
-				// instead.
-				dgvr = dgvSitemapLinks.Rows[dgvSitemapLinks.Rows.Count - 2];
+				// Rows.Add returns the added row's index, which holds whether or not the 50000
+				// cap has just turned the new-row placeholder off.
+				dgvr = dgvSitemapLinks.Rows[dgvSitemapLinks.Rows.Add()];
 			}
 			else if (checkBoxOverwriteIfExists.Checked == false)
 				return;
@@ -800,12 +794,11 @@ namespace WebM
 						//\ urlset
 						xw.WriteStartElement("urlset", "http://www.sitemaps.org/schemas/sitemap/0.9");
 		
-				        // The placeholder new row is skipped; a row whose link cell is null throws
-				        // inside the inner try and is dropped, which can leave a partly written
-				        // url element.
+				        // The placeholder new row and a row without a link (loc is obligatory) are
+				        // skipped before their url element is opened.
 				        foreach (DataGridViewRow dgvr in dgvSitemapLinks.Rows)
 						{
-					        if (!dgvr.IsNewRow)
+					        if (!dgvr.IsNewRow && dgvr.Cells[ColumnLink.Name].Value != null && dgvr.Cells[ColumnLink.Name].Value.ToString() != "")
 					        {
 					        	try
 								{

@@ -301,6 +301,57 @@ namespace WebM.Tests
             Assert.Equal(File.ReadAllText(Path.Combine(Application.StartupPath, Internet.User, "temp.xml")), File.ReadAllText(file));
         }
 
+        // J25: a folder first met through a broken link turns good once a page in it is read.
+        [Fact]
+        public void ScannedFolderTurnsGoodWhenAPageInItIsRead()
+        {
+            Directory.CreateDirectory(world("drafts"));
+            File.WriteAllText(world("drafts/page.html"), "<html><body>A draft.</body></html>");
+            File.WriteAllText(world("drafts.html"), "<html><body><a href=\"drafts/gone.html\">gone</a> <a href=\"drafts/page.html\">page</a></body></html>");
+            try
+            {
+                openGenerator();
+                F<TextBox>("textBoxStartUrl").Text = Org + "drafts.html";
+                scan();
+                TreeNode drafts = F<TreeView>("tvSitemapLinks").Nodes[Org].Nodes["drafts/"];
+                int notGood = F<ImageList>("imageListWebM16").Images.IndexOfKey("notGood");
+                Assert.Equal(notGood, drafts.Nodes["gone.html"].ImageIndex);
+                Assert.NotEqual(notGood, drafts.ImageIndex);
+            }
+            finally { Directory.Delete(world("drafts"), true); File.Delete(world("drafts.html")); }
+        }
+
+        // J25: a time limit in a unit the timer cannot take as it is (none chosen, or pasted past 24 days) still
+        // scans; the timer of a scan that ended before its limit does not stop the next scan.
+        [Fact]
+        public void ScanTimeLimitHoldsForItsOwnScanOnly()
+        {
+            openGenerator();
+            ComboBox unit = F<ComboBox>("comboBoxMaxTime");
+            TextBox time = F<TextBox>("textBoxMaxTime");
+            GlacialListView list = glv("glvSitemapLinks");
+            unit.SelectedIndex = -1;
+            time.Text = "5";
+            scan();
+            Assert.Equal(orgLinks.Length, list.Items.Count);
+            unit.Text = "days";
+            time.Text = "30";
+            scan();
+            Assert.Equal(orgLinks.Length, list.Items.Count);
+            DateTime[] limit = F<ToolStripProgressBar>("tspbScanTime").Tag as DateTime[];
+            Assert.Equal(TimeSpan.FromDays(30), limit[1] - limit[0]);
+
+            unit.Text = "seconds";
+            time.Text = "1";
+            call("buttonScan_Click");
+            call("buttonScan_Click");
+            Assert.True(UI.waitFor(() => idle("bw_scanURL") && F<Button>("buttonScan").Text == "Scan", 60));
+            time.Text = "";
+            app.sleepBetweenRequests = 500;
+            scan();
+            Assert.Equal(orgLinks.Length, list.Items.Count);
+        }
+
         // J30, J31: the draft is uploaded by FTP under the name asked for (into a folder chosen in the folders-only
         // browser) and the site serves it, a link's "&" written once as "&amp;"; Submit Sitemap uploads it under the
         // URL's name and submits it.
@@ -310,6 +361,8 @@ namespace WebM.Tests
             openGenerator();
             ftp("/");
             DataGridView grid = F<DataGridView>("dgvSitemapLinks");
+            // A row whose link was cleared keeps its other cells; it has no url in the sitemap.
+            grid.Rows[grid.Rows.Add()].Cells["ColumnLastModified"].Value = "2009-05-01";
             foreach (string link in new[] { Org, Org + "links.html?a=1&b=2" })
                 grid.Rows[grid.Rows.Add()].Cells["ColumnLink"].Value = link;
             string[] inSite = null;
@@ -323,6 +376,9 @@ namespace WebM.Tests
             string temp = File.ReadAllText(Path.Combine(Application.StartupPath, Internet.User, "temp.xml"));
             Assert.Equal(temp, get(Org + "generated-sitemap.xml"));
             Assert.Contains("<loc>" + Org + "links.html?a=1&amp;b=2</loc>", temp);
+            System.Xml.Linq.XNamespace sm = "http://www.sitemaps.org/schemas/sitemap/0.9";
+            Assert.Equal(new[] { Org, Org + "links.html?a=1&b=2" },
+                System.Xml.Linq.XDocument.Parse(temp).Root.Elements(sm + "url").Select(u => (string)u.Element(sm + "loc")).ToArray());
 
             string map = Org + "submitted-sitemap.xml";
             name = onModal<FormInput>(d => { UI.field<TextBox>(d, "textBoxInput").Text = "submitted-sitemap.xml"; UI.field<Button>(d, "buttonOK").PerformClick(); return true; });

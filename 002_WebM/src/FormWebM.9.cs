@@ -768,7 +768,8 @@ namespace WebM
 		private string writeXmlToWbSitemapLinks()
 		{
 			// The working file is rewritten on every call; upload and submit read their content
-			// from this path.
+			// from this path. The user's folder does not exist until something of theirs is saved.
+			Directory.CreateDirectory(Application.StartupPath + "\\" + appSettings.user);
 			writeXmlToFile(Application.StartupPath + "\\" + appSettings.user + "\\" + "temp.xml");
 			return Application.StartupPath + "\\" + appSettings.user + "\\" + "temp.xml";
 		}

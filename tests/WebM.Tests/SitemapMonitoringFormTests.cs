@@ -255,6 +255,9 @@ namespace WebM.Tests
         [Fact]
         public void ScannedLinksMakeADraftShownAsXmlAndSaved()
         {
+            // The user has nothing saved yet, so the user's folder does not exist.
+            if (Directory.Exists(Path.Combine(Application.StartupPath, Internet.User)))
+                Directory.Delete(Path.Combine(Application.StartupPath, Internet.User), true);
             openGenerator();
             scan();
             TreeNode root = F<TreeView>("tvSitemapLinks").Nodes[Org];

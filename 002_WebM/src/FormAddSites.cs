@@ -665,8 +665,12 @@ namespace WebM
                 {
                     // A good row whose title is cleared frees it as well, as above.
                     if(before != null && row.Cells["ColumnState"].Tag != null &&
-                      ((State)row.Cells["ColumnState"].Tag).isState(State.good) && getMatchingTitles(before, e.RowIndex).Count > 0)
-                        State.setDGVRowForGoodState(dataGridViewNewSites.Rows[getMatchingTitles(before, e.RowIndex)[0]], imageListAddSites.Images["siteNV"]);
+                      ((State)row.Cells["ColumnState"].Tag).isState(State.good))
+                    {
+                        List<int> beforeRows = getMatchingTitles(before, e.RowIndex);
+                        if(beforeRows.Count > 0)
+                            State.setDGVRowForGoodState(dataGridViewNewSites.Rows[beforeRows[0]], imageListAddSites.Images["siteNV"]);
+                    }
                     State.setDGVRowForBadState(State.noTitle, row, imageListAddSites.Images["message"]);
                 }
             }
